@@ -1,0 +1,850 @@
+using System;
+using System.Windows.Forms;
+
+namespace Zeiterfassung
+{
+	public partial class MainForm :  System.Windows.Forms.Form
+	{
+        private void BtnProjekteÄndern_Click(object sender, System.EventArgs e)
+        {
+            bool u = false, eigbudchanged = false, budgetchanged = false;
+            for (int i = 0; i < LBProjektBenutzer.Items.Count; i++)
+            {
+                ListboxBenutzer item = ((ListboxBenutzer)(LBProjektBenutzer.Items[i]));
+                if (item.ID == user)
+                {
+                    u = true;
+                }
+            }
+            if (u)
+            {
+                this.IdBenutzerProjekt = string.Empty;
+                System.Collections.Hashtable o = new System.Collections.Hashtable();
+                o.Add("Projekt", this.TBProjektName.Text);
+                o.Add("Preise", this.TBProjektPreise.Text);
+                decimal budg = 0;
+
+                try
+                {
+                    budg = Convert.ToDecimal(TBProjektGesamtBudget.Text);
+                }
+                catch
+                { }
+
+                if (budget_org != budg)
+                    budgetchanged = true;
+
+                o.Add("Budget", budg);
+                o.Add("Währung", this.TBProjektWährung.Text);
+                o.Add("Bemerkung", this.TBProjektBemerkung.Text);
+                if (rbProjektPrivat.Checked) o.Add("privat", true);
+                else o.Add("privat", false);
+                int i;
+                for (i = 0; i < LBProjektBenutzer.Items.Count; i++)
+                {
+                    ListboxBenutzer item = ((ListboxBenutzer)(LBProjektBenutzer.Items[i]));
+                    this.IdBenutzerProjekt = this.IdBenutzerProjekt + item.ID + ",";
+                }
+                o.Add("idBenutzer", IdBenutzerProjekt);
+
+                if (CbProjekteKunden.SelectedIndex > -1)
+                {
+                    o.Add("idKunden", ((ListboxBenutzer)CbProjekteKunden.SelectedItem).ID);
+                }
+                else
+                {
+                    o.Add("idKunden", -1);
+                }
+
+                // Das eigene Budget plus die Summe der Budgets aller anderen Mitglieder darf nicht größer sein als das beabsichtigte Gesamtbudget!
+                System.Collections.Hashtable eigbudget = new System.Collections.Hashtable();
+                decimal tempbudget = 0;
+
+                try
+                {
+                    tempbudget = Convert.ToDecimal(TBProjektmeinBudget.Text);
+
+                    if (tempbudget > budg)
+                    {
+                        MessageBox.Show("Das eigene Budget kann nicht größer sein als das gesamte Projektbudget.\r\nBitte korrigieren Sie die Beträge!", "Budget zu groß", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        return;
+                    }                        
+                    
+                    System.Data.DataRow[] gefuBenutzerinProjekt = ids.Suchen("tblUserdaten", "idProjekt=" + this.idProjektAktuell, null);
+                    decimal budgetvergeben = 0;
+                    if (gefuBenutzerinProjekt.Length > 0)
+                    {
+                        for (int y = 0; y < gefuBenutzerinProjekt.Length; y++)
+                        {
+                            if ((int)gefuBenutzerinProjekt[y].ItemArray[1] != user) // Benutzer darf nicht eigenes Budget bei der Budgetsumme der Projektmitglieder berücksichtigt werden
+                            {
+                                budgetvergeben = budgetvergeben + Convert.ToDecimal(gefuBenutzerinProjekt[y].ItemArray[3]);
+                            }
+                        }
+                    }
+                    if (budg - budgetvergeben < tempbudget)
+                    {
+                        MessageBox.Show("Die Summe der eigenen Budgets der aller Projektmitglieder übersteigt das Gesamtbudget.\r\nBitte korrigieren Sie die Summen." +
+                                        "\r\nBereits vergebene Budgetsumme: " + budgetvergeben.ToString("N") + "\r\nFür Sie noch verfügbar sind: " + (budg - budgetvergeben).ToString("N"), "Budget überschritten", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        return;
+                    }
+                }
+                catch
+                { }
+
+                if (eigbudget_org != tempbudget)
+                    eigbudchanged = true;
+				
+                eigbudget.Add("eigenesBudget", tempbudget);
+                eigbudget.Add("idBenutzer", user);
+                eigbudget.Add("idProjekt", this.idProjektAktuell);
+                
+                konfliktstatus = ids.prüfeKonflikte("tblProjekte", (long)((int)lastLoad[("tblProjekte")]), this.idProjektAktuell,meldung_status);
+                if (konfliktstatus == 0 || konfliktstatus == 1)
+                {
+                    ids.Ändern("tblProjekte", this.idProjektAktuell, o);  
+                    ids.DBUpdate();
+                    lastLoad[("tblProjekte")] = ids.getLastLoad("tblProjekte", this.idProjektAktuell);
+                    if (konfliktstatus == 1)
+                    {
+                        meldung_status = true;
+                    }
+                }
+                else
+                {
+                    return;
+                }
+                try
+                {
+                    konfliktstatus = ids.prüfeKonflikte("tblUserdaten", (long)((int)lastLoad[("tblProjekte")]), this.idProjektAktuell, meldung_status);  
+                    if (konfliktstatus == 0 || konfliktstatus == 1)
+                    {
+                        ids.Ändern("tblUserdaten", "idBenutzer=" + user + " AND idProjekt=" + this.idProjektAktuell, eigbudget);
+                        ids.DBUpdate();
+                        lastLoad[("tblUserdaten")] = ids.getLastLoad("tblUserdaten", "idBenutzer=" + user + " AND idProjekt=" + this.idProjektAktuell);
+                        if (konfliktstatus == 1)
+                        {
+                            meldung_status = true;
+                        }
+                    }
+                    else
+                    {
+                        return;
+                    }
+                }
+                catch
+                {
+                    ids.Neu("tblUserdaten", eigbudget);
+                }
+
+                // das Gesamtbudget des Projektes wurde geändert,
+                // es muss folglich der Wert in der tblDaten bei allen Mittgliedern mitgeändert werden.
+                // jeder Eintrag bekommt die Differenz der Budgets zu- bzw. abgezogen
+                if (budgetchanged)
+                {
+                    System.Data.DataRow[] userinprojekt = ids.Suchen("tblDaten", "idProjekt =" + this.idProjektAktuell, null);
+                    if (userinprojekt.Length > 0)
+                    {
+                        decimal savedbudget = 0;
+                        System.Collections.Hashtable savebudget = new System.Collections.Hashtable();
+                        if (budget_org < budg)
+                        {
+                            savedbudget = budg - budget_org; // es ist mehr Budget dazugekommen
+                            for (int y = 0; y < userinprojekt.Length; y++)
+                            {
+                                try
+                                {
+                                    savebudget.Add("Budget", Convert.ToDecimal(userinprojekt[y].ItemArray[10])+savedbudget);
+                                    ids.Ändern("tblDaten", (int)(userinprojekt[y].ItemArray[0]), savebudget);
+                                    savebudget.Clear();
+                                }
+                                catch
+                                { }
+                            }
+                        }
+                        else
+                        {
+                            savedbudget = budget_org-budg;
+                            for (int y = 0; y < userinprojekt.Length; y++)
+                            {
+                                try
+                                {
+                                    savebudget.Add("Budget", Convert.ToDecimal(userinprojekt[y].ItemArray[10]) - savedbudget);
+                                    ids.Ändern("tblDaten", (int)(userinprojekt[y].ItemArray[0]), savebudget);
+                                    savebudget.Clear();
+                                }
+                                catch
+                                { }
+                            }
+                        }
+                    }
+                }
+
+                // der Benutzer hat sein eigenes Budget geändert
+                // die Differenz der Budgets bekommen die tblDaten Einträge für diesen Benutzer und die Projektbeteiligung zugezogen bzw. abgezogen
+                if (eigbudchanged)
+                {
+                    System.Data.DataRow[] userinprojekt = ids.Suchen("tblDaten", "idProjekt =" + this.idProjektAktuell + " AND idBenutzer="+user, null);
+                    if (userinprojekt.Length > 0)
+                    {
+                        System.Collections.Hashtable eigenesbudget = new System.Collections.Hashtable();
+                        decimal saveeigbudget = 0;
+                        if (eigbudget_org < tempbudget)
+                        {
+                            saveeigbudget = tempbudget - eigbudget_org; // es ist mehr Budget dazugekommen
+                            for (int y = 0; y < userinprojekt.Length; y++)
+                            {
+                                try
+                                {
+                                    eigenesbudget.Add("eigBudget", Convert.ToDecimal(userinprojekt[y].ItemArray[11]) + saveeigbudget);
+                                    ids.Ändern("tblDaten", (int)(userinprojekt[y].ItemArray[0]), eigenesbudget);
+                                    eigenesbudget.Clear();
+                                }
+                                catch
+                                { }
+                            }
+                        }
+                        else
+                        {
+                            saveeigbudget = eigbudget_org-tempbudget;
+                            for (int y = 0; y < userinprojekt.Length; y++)
+                            {
+                                try
+                                {
+                                    eigenesbudget.Add("eigBudget", Convert.ToDecimal(userinprojekt[y].ItemArray[11]) - saveeigbudget);
+                                    ids.Ändern("tblDaten", (int)(userinprojekt[y].ItemArray[0]), eigenesbudget);
+                                    eigenesbudget.Clear();
+                                }
+                                catch
+                                { }
+                            }
+                        }
+                    }
+                }
+                
+                ids.DBUpdate();
+
+                this.ShowProjekte();
+                this.Projektauswahl();
+                
+            }
+            else
+            {
+                MessageBox.Show("Nur Mitglieder des Projekts können dieses auch ändern!", "kein Mitglied", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+        private void TBProjektName_Leave(object sender, System.EventArgs e)
+        {
+            if (string.IsNullOrEmpty(this.TBProjektName.Text.Trim()))
+            {
+                this.BtnProjekteNeu.Enabled = false;
+                this.BtnProjekteÄndern.Enabled = false;
+                return;
+            }
+            else
+            {
+                this.BtnProjekteNeu.Enabled = true;
+
+                if (this.idProjektAktuell != -1)
+                {
+                    this.BtnProjekteÄndern.Enabled = true;
+                }
+            }
+        }
+        private void BtnProjektaustreten_Click(object sender, System.EventArgs e)
+        {
+            if (MessageBox.Show("Achtung!\r\nWenn Sie aus dem Projekt austreten, werden alle bisher in diesem Projekt von Ihnen geleisteten Zeiten gelöscht!" +
+                "\r\nSind Sie sicher?", "aus Projekt austreten", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+            {
+                int i = -1;
+                IdBenutzerProjekt = string.Empty;
+
+                for (int y = 0; y < LBProjektBenutzer.Items.Count; y++)
+                {
+                    ListboxBenutzer item = ((ListboxBenutzer)(LBProjektBenutzer.Items[y]));
+                    if (item.ID == this.user)
+                    {
+                        i = y;
+                    }
+                }
+
+                if (i > -1)
+                {
+                    if (this.LBProjektBenutzer.Items.Count > 1)
+                    {
+                        this.LBProjektBenutzer.Items.RemoveAt(i);
+                    }
+                    else
+                    {
+                        MessageBox.Show("Sie sind das einzige Mitglied in diesem Projekt.\r\nSie können deshalb nicht aus dem Projekt austreten", "Letztes Mitglied", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
+                    }
+                }
+                for (i = 0; i < LBProjektBenutzer.Items.Count; i++)
+                {
+                    ListboxBenutzer item = ((ListboxBenutzer)(LBProjektBenutzer.Items[i]));
+                    this.IdBenutzerProjekt = this.IdBenutzerProjekt + item.ID + ",";
+                }
+                System.Collections.Hashtable i2 = new System.Collections.Hashtable();
+                i2.Add("idBenutzer", this.IdBenutzerProjekt);
+
+                konfliktstatus = ids.prüfeKonflikte("tblProjekte", (long)((int)lastLoad[("tblProjekte")]), this.idProjektAktuell, meldung_status);
+                if (konfliktstatus == 0 || konfliktstatus == 1)
+                {
+                    ids.Ändern("tblProjekte", this.idProjektAktuell, i2);
+                    ids.DBUpdate();
+                    lastLoad[("tblProjekte")] = ids.getLastLoad("tblProjekte", this.idProjektAktuell);
+                    if (konfliktstatus == 1)
+                    {
+                        meldung_status = true;
+                    }
+                }
+                else
+                {
+                    return;
+                }
+                ids.Löschen("tblUserdaten", "idBenutzer=" + this.user + " AND idProjekt=" + this.idProjektAktuell);
+                ids.Löschen("tblDaten", "idBenutzer=" + this.user + " AND idProjekt=" + this.idProjektAktuell);
+                ids.DBUpdate();
+                this.ShowProjekte();
+                this.Projektauswahl();
+
+            }
+        }
+        private void schreibeDB()
+        {
+            
+            try
+            {
+                this.zeit = this.endzeit.Subtract(this.startzeit);
+            }
+            catch
+            { }
+            if (this.tick > 0)
+            {
+                this.budget = System.Convert.ToDecimal(this.lblBudgetWegDat.Text);
+                this.eigbudget = System.Convert.ToDecimal(this.lbleigBudgetWegDat.Text);                
+                System.Collections.Hashtable d = new System.Collections.Hashtable();
+                d.Add("idBenutzer", this.user);
+                d.Add("idProjekt", this.idProjektAktuell);
+                d.Add("start", this.startzeit.ToShortTimeString());
+                d.Add("ende", this.endzeit.ToShortTimeString());
+                d.Add("preis", System.Convert.ToDecimal(this.lblAktSummeDat.Text));
+                d.Add("zeit", this.tick);
+                d.Add("Datum", System.DateTime.Now.ToShortDateString());
+                d.Add("Status", this.textBoxBemerkung.Text);
+                d.Add("Einheit", System.Convert.ToDecimal(this.comboBoxStdSatz.SelectedItem));
+                d.Add("Budget", this.budget);
+                d.Add("eigBudget", this.eigbudget);
+                int c = -1;
+                if (d.Count == 11)
+                {
+                    c = this.ids.Neu("tblDaten", d);
+                }
+                else
+                {
+                   MessageBox.Show("Es ist ein Fehler beim Speichern der letzten Zeiterfassung aufgetreten" + "\r\n" + "Datensatz konnte nicht gespeichert werden", "Speicherfehler", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
+                if (c > -1)
+                {
+                    System.IO.File.Delete(this.userpfad + @"\" + "zf.xml");
+                    this.tick = 0;
+                }
+            }
+        }
+        private void SchreibeZwischenXML()
+        {
+            this.openXML();
+            this.w.WriteStartElement("ProjektId");
+            this.w.WriteString(this.idProjektAktuell.ToString());
+            this.w.WriteEndElement();
+            this.w.WriteStartElement("User");
+            this.w.WriteString(this.user.ToString());
+            this.w.WriteEndElement();
+            this.w.WriteStartElement("Summe");
+            string aktsum = this.lblAktSummeDat.Text.Trim();
+            this.w.WriteString(aktsum);
+            this.w.WriteEndElement();
+            this.w.WriteStartElement("Einheit");
+            this.w.WriteString(this.comboBoxStdSatz.SelectedItem.ToString());
+            this.w.WriteEndElement();
+            this.w.WriteStartElement("Endzeit");
+            this.w.WriteString(this.endzeit.ToString());
+            this.w.WriteEndElement();
+            this.w.WriteStartElement("Start");
+            this.w.WriteString(this.startzeit.ToString());
+            this.w.WriteEndElement();
+            this.w.WriteStartElement("Datum");
+            this.w.WriteString(System.DateTime.Now.ToShortDateString());
+            this.w.WriteEndElement();
+            this.zeit = this.endzeit.Subtract(this.startzeit);
+            this.w.WriteStartElement("Zeit");
+            this.w.WriteString(this.tick.ToString());
+            this.w.WriteEndElement();
+            this.w.WriteStartElement("Bemerkung");
+            this.w.WriteString(this.textBoxBemerkung.Text);
+            this.w.WriteEndElement();
+            this.w.WriteStartElement("Budget");
+            string budg = this.lblBudgetWegDat.Text;
+            this.w.WriteString(budg);
+            this.w.WriteEndElement();
+            this.w.WriteStartElement("eigBudget");
+            string eigbudg = this.lbleigBudgetWegDat.Text;
+            this.w.WriteString(eigbudg);
+            this.w.WriteEndElement();
+            this.w.Close();
+        }
+        private void openXML()
+        {
+            try
+            {
+                System.IO.DirectoryInfo directoryInfo = new System.IO.DirectoryInfo(this.userpfad);
+                if (!directoryInfo.Exists)
+                {
+                    directoryInfo.Create();
+                }
+                this.w = new System.Xml.XmlTextWriter(this.userpfad + @"\" + "zf.xml", System.Text.Encoding.UTF8);
+                this.w.Formatting = System.Xml.Formatting.Indented;
+                this.w.Indentation = 3;
+                this.w.IndentChar = ' ';
+                this.w.WriteStartDocument(true);
+                this.w.WriteStartElement("daten", "zf");
+                this.w.WriteStartElement("Projekt");
+                try
+                {
+                    this.w.WriteString(this.comboBoxProjekt.SelectedItem.ToString());
+                }
+                catch
+                {
+                    this.w.WriteString(this.comboBoxProjekt.Text);
+                }
+                this.w.WriteEndElement();
+            }
+            catch
+            {
+                MessageBox.Show("Es ist ein Fehler beim Öffnen der Datei zf.xml aufgetreten!", "XML", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+        private void BtnExport_Click(object sender, System.EventArgs e)
+        {
+            this.saveFileDialog1.ShowDialog();
+        }
+        private void cBProjektauswahlStat_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            this.erstelleStatistik(false);
+        }
+        private void erstelleStatistik(bool meine)
+        {
+            this.DGVStatistik.Rows.Clear();
+            this.lblStatGesamtpreis.Text = "0,00";
+            this.lblStatGesamtzeit.Text = "0 min";
+            this.lblStatBudget.Text = "0,00";
+            this.lblStateigBudget.Text = "0,00";
+            System.DateTime start;
+            System.DateTime ende;
+            System.DateTime datum;
+            int gesamtzeit = 0;
+            decimal stundensatz = 0;
+            decimal gesamtkosten = 0;
+            decimal aktkosten = 0;
+            decimal budgetprojekt = 0;
+            decimal verbrauchtebudgetprojekt = 0;
+            decimal stdbudget = 0;
+            decimal eigenesbudgetprojekt = 0;
+            decimal usereigbudgetprojekt = 0;
+            string curusername = string.Empty;
+            string curreny = string.Empty;
+            int curridprojekt = -1;
+
+            if (cBProjektauswahlStat.SelectedIndex > -1)
+            {
+                System.Data.DataRow[] projekt = ids.Suchen("tblProjekte", "Projekt='" + cBProjektauswahlStat.SelectedItem.ToString().Replace("'", "''") + @"'", "Projekt ASC");
+                if (meine == false)
+                {
+                    this.LLbStatmeineDaten.Text = "zeige nur meine Daten";
+                    if (projekt.Length > 0)
+                    {
+                        curridprojekt = (int)(projekt[0].ItemArray[0]);
+                        curreny = projekt[0].ItemArray[6].ToString();
+                        System.Data.DataRow[] projektdaten = ids.Suchen("tblDaten", "idProjekt=" + curridprojekt, null);
+                        System.Data.DataRow[] usereigbudget = ids.Suchen("tblUserdaten", "idBenutzer=" + user + " AND idProjekt=" + (int)(projekt[0].ItemArray[0]), null);
+                        if (usereigbudget.Length > 0)
+                        {
+                            try
+                            {
+                                usereigbudgetprojekt = Convert.ToDecimal(usereigbudget[0].ItemArray[3]);
+                            }
+                            catch
+                            {
+                            }
+                        }
+                        budgetprojekt = Convert.ToDecimal(projekt[0].ItemArray[5]);
+                        this.DGVStatistik.Columns[0].Visible = true;
+                        
+                        if (projektdaten.Length > 0)
+                        {
+                            for (int i = 0; i < projektdaten.Length; i++)
+                            {
+                                try
+                                {
+                                    datum = System.Convert.ToDateTime(projektdaten[i].ItemArray[7]);
+                                }
+                                catch
+                                {
+                                    datum = System.DateTime.Now;
+                                }
+                                try
+                                {
+                                    start = System.Convert.ToDateTime(projektdaten[i].ItemArray[3]);
+                                }
+                                catch
+                                {
+                                    start = System.DateTime.Now;
+                                }
+                                try
+                                {
+                                    ende = System.Convert.ToDateTime(projektdaten[i].ItemArray[4]);
+                                }
+                                catch
+                                {
+                                    ende = System.DateTime.Now;
+                                }
+                                aktkosten = Convert.ToDecimal(projektdaten[i].ItemArray[6]);
+                                gesamtkosten += aktkosten;
+                                stundensatz = Convert.ToDecimal(projektdaten[i].ItemArray[9]);
+                                stdbudget = Convert.ToDecimal(projektdaten[i].ItemArray[10]);
+                                if ((int)(projektdaten[i].ItemArray[1]) == user)
+                                {
+                                    eigenesbudgetprojekt = Convert.ToDecimal(projektdaten[i].ItemArray[11]);
+                                }
+                                System.Data.DataRow[] benutzer = ids.Suchen("tblBenutzer", "idBenutzer=" + (int)(projektdaten[i].ItemArray[1]), null);
+                                if (benutzer.Length > 0)
+                                {
+                                    curusername = benutzer[0].ItemArray[3].ToString();
+                                }
+                                gesamtzeit += System.Convert.ToInt32(projektdaten[i].ItemArray[5].ToString());
+                                this.DGVStatistik.Rows.Add(new object[]
+				                {
+					                curusername, 
+					                datum.ToShortDateString(), 
+					                start.ToShortTimeString() + " Uhr", 
+					                ende.ToShortTimeString() + " Uhr", 
+					                projektdaten[i].ItemArray[5].ToString(), 
+					                stundensatz.ToString("N"), 
+					                aktkosten.ToString("N") + " " + curreny, 
+					                stdbudget.ToString("N") + " " + curreny, 
+					                eigenesbudgetprojekt.ToString("N") + " " + curreny,
+					                projektdaten[i].ItemArray[8].ToString()
+				                });
+
+                            }
+                        }
+                    }
+                }
+                else
+                {
+                    this.LLbStatmeineDaten.Text = "zeige alle Daten";
+                    if (projekt.Length > 0)
+                    {
+                        curreny = projekt[0].ItemArray[6].ToString();
+                        curridprojekt = (int)(projekt[0].ItemArray[0]);
+                        System.Data.DataRow[] projektdaten = ids.Suchen("tblDaten", "idProjekt=" + curridprojekt + " AND idBenutzer=" + user, null);
+                        System.Data.DataRow[] usereigbudget = ids.Suchen("tblUserdaten", "idBenutzer=" + user + " AND idProjekt=" + (int)(projekt[0].ItemArray[0]), null);
+                        if (usereigbudget.Length > 0)
+                        {
+                            try
+                            {
+                                usereigbudgetprojekt = Convert.ToDecimal(usereigbudget[0].ItemArray[3]);
+                            }
+                            catch
+                            {
+                            }
+                        }
+                        this.DGVStatistik.Columns[0].Visible = false;
+                        
+                        budgetprojekt = Convert.ToDecimal(projekt[0].ItemArray[5]);
+                        if (projektdaten.Length > 0)
+                        {
+                            for (int i = 0; i < projektdaten.Length; i++)
+                            {
+                                try
+                                {
+                                    datum = System.Convert.ToDateTime(projektdaten[i].ItemArray[7]);
+                                }
+                                catch
+                                {
+                                    datum = System.DateTime.Now;
+                                }
+                                try
+                                {
+                                    start = System.Convert.ToDateTime(projektdaten[i].ItemArray[3]);
+                                }
+                                catch
+                                {
+                                    start = System.DateTime.Now;
+                                }
+                                try
+                                {
+                                    ende = System.Convert.ToDateTime(projektdaten[i].ItemArray[4]);
+                                }
+                                catch
+                                {
+                                    ende = System.DateTime.Now;
+                                }
+                                aktkosten = Convert.ToDecimal(projektdaten[i].ItemArray[6]);
+                                gesamtkosten += aktkosten;
+                                stundensatz = Convert.ToDecimal(projektdaten[i].ItemArray[9]);
+                                stdbudget = Convert.ToDecimal(projektdaten[i].ItemArray[10]);
+                                if ((int)(projektdaten[i].ItemArray[1]) == user)
+                                {
+                                    eigenesbudgetprojekt = Convert.ToDecimal(projektdaten[i].ItemArray[11]);
+                                }
+                                curusername = Zeiterfassung.Properties.Settings.Default.LastUser;
+                                gesamtzeit += System.Convert.ToInt32(projektdaten[i].ItemArray[5].ToString());
+                                this.DGVStatistik.Rows.Add(new object[]
+				                {
+					                curusername, 
+					                datum.ToShortDateString(), 
+					                start.ToShortTimeString() + " Uhr", 
+					                ende.ToShortTimeString() + " Uhr", 
+					                projektdaten[i].ItemArray[5].ToString(), 
+					                stundensatz.ToString("N"), 
+					                aktkosten.ToString("N") + " " + curreny, 
+					                stdbudget.ToString("N") + " " + curreny, 
+					                eigenesbudgetprojekt.ToString("N") + " " + curreny,
+					                projektdaten[i].ItemArray[8].ToString()
+				                });
+
+                            }
+                        }
+                    }
+                }
+                
+            }
+            this.lblStatGesamtpreis.Text =  gesamtkosten.ToString("N") + " " + curreny;
+            this.lblStatGesamtzeit.Text = gesamtzeit.ToString() + " min";
+            object budgetusedupres = 0;
+            object usereigbudgetusedupres = 0;
+            if (budgetprojekt > 0)
+            {
+                 budgetusedupres = this.ids.MinValue("tblDaten", "Budget", "idProjekt=" + curridprojekt);
+
+				if (!Convert.IsDBNull(budgetusedupres))
+				{
+					this.lblStatBudget.Text = (budgetprojekt-Convert.ToDecimal(budgetusedupres)).ToString("N") + " " + curreny;
+				}
+				else
+				{
+					this.lblStatBudget.Text = "0,00 " + curreny;
+				}
+            }
+            else
+            {
+                this.lblStatBudget.Text = "0,00 " + curreny;
+            }
+
+            if (usereigbudgetprojekt > 0)
+            {
+                usereigbudgetusedupres = this.ids.MinValue("tblDaten", "eigBudget", "idProjekt=" + curridprojekt + " AND idBenutzer=" + user);
+
+				if (!Convert.IsDBNull(usereigbudgetusedupres))
+				{
+					this.lblStateigBudget.Text = (usereigbudgetprojekt-eigenesbudgetprojekt).ToString("N") + " " + curreny;
+				}
+				else
+				{
+					this.lblStateigBudget.Text = "0,00 " + curreny;
+				}
+            }
+            else
+            {
+                this.lblStateigBudget.Text = "0,00 " + curreny;
+            }
+        }
+        private void checkDead()
+        {
+            System.IO.FileInfo fileinfo = new System.IO.FileInfo(this.userpfad + @"\" + "zf.xml");
+            if (fileinfo.Exists)
+            {
+                System.Collections.Hashtable ht = new System.Collections.Hashtable();
+                System.Xml.XmlTextReader xtr = new System.Xml.XmlTextReader(this.userpfad + @"\" + "zf.xml");
+                try
+                {
+                    while (xtr.Read())
+                    {
+                        string name = xtr.Name;
+                        switch (name)
+                        {
+                            case "ProjektId":
+                                ht.Add("idProjekt", System.Convert.ToInt32(xtr.ReadString()));
+                                break;
+                            case "Start":
+                        		ht.Add("start", xtr.ReadString());
+                                break;
+                            case "User":
+                                ht.Add("idBenutzer", System.Convert.ToInt32(xtr.ReadString()));
+                                break;
+                            case "Summe":
+                                ht.Add("preis", System.Convert.ToDecimal(xtr.ReadString()));
+                                break;
+                            case "Endzeit":
+								ht.Add("ende", xtr.ReadString());
+                                break;
+                            case "Datum":
+								ht.Add("Datum", xtr.ReadString());
+                                break;
+                            case "Zeit":
+                                ht.Add("zeit", System.Convert.ToInt32(xtr.ReadString()));
+                                break;
+                            case "Bemerkung":
+								ht.Add("Status", xtr.ReadString());
+                                break;
+                            case "Budget":
+                                ht.Add("Budget", System.Convert.ToDecimal(xtr.ReadString()));
+                                break;
+                            case "eigBudget":
+                                ht.Add("eigBudget", System.Convert.ToDecimal(xtr.ReadString()));
+                                break;
+                            case "Einheit":
+                                ht.Add("Einheit", System.Convert.ToDecimal(xtr.ReadString()));
+                                break;
+                            default:                                
+                                break;                            
+                        }                        
+                    }                    
+                }
+                catch{}
+                xtr.Close();
+                if (ht.Count > 0)
+                {
+                    int z = ids.Neu("tblDaten", ht);
+                    if (z > -1)
+                    {
+                        System.IO.File.Delete(this.userpfad + @"\" + "zf.xml");
+                        this.tick = 0;
+                    }
+                }
+            }
+        }
+        private void LLbStatmeineDaten_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
+        {
+            if (this.LLbStatmeineDaten.Text == "zeige nur meine Daten")
+            {
+                this.erstelleStatistik(true);
+                return;
+            }
+            this.erstelleStatistik(false);
+        }
+
+        private void startToolStripMenuItem_Click(object sender, System.EventArgs e)
+        {
+            this.start_timer();
+        }
+
+        private void stopToolStripMenuItem_Click(object sender, System.EventArgs e)
+        {
+            if (this.Zeittimer.Enabled)
+            this.stop_timer();
+        }
+
+        private void notifyTimer_Tick(object sender, System.EventArgs e)
+        {
+            this.Iconindex++;
+            if (Iconindex >= imageListNotify.Images.Count)
+            {
+                Iconindex = 0;
+            }
+
+            if (minusbudget || minuseigbudget)
+            {
+                bm = new System.Drawing.Bitmap(imageListNotifyRot.Images[Iconindex], new System.Drawing.Size(16, 16));
+            }
+            else
+            {
+                bm = new System.Drawing.Bitmap(imageListNotify.Images[Iconindex], new System.Drawing.Size(16, 16));
+            }
+            this.notifyIcon1.Icon = IconEncoder.Converter.BitmapToIcon(bm);
+        }
+
+        private void UhrTimer_Tick(object sender, System.EventArgs e)
+        {
+            this.statusZeit.Text = System.DateTime.Now.ToString();
+        }
+
+        private void statusInfo_Click(object sender, System.EventArgs e)
+        {
+            AboutBox _AboutBox = new AboutBox();
+            _AboutBox.Show();
+        }
+
+        private void saveFileDialog1_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            ExcelFunktion.DatagridViewtoExcel(this.DGVStatistik, this.saveFileDialog1.FileName,true);
+            this.statusAblauf.Text = "Daten erfolgreich exportiert";
+        }
+
+        private void BtnKonfigUserNeu_Click(object sender, System.EventArgs e)
+        {
+            if (BtnKonfigUserNeu.Text == "Neu")
+            {
+                this.LeereBenutzer();
+                this.BtnKonfigUserNeu.Text = "Speichern";
+                this.BtnKonfigUserNeu.Enabled = false;
+                return;
+            }
+            System.Collections.Hashtable benutzerdaten = new System.Collections.Hashtable();
+            if (string.IsNullOrEmpty(this.TbKonfigUserBenutzername.Text))
+            {
+                MessageBox.Show("Es wurde noch kein Benutzername eingegeben");
+                this.TbKonfigUserBenutzername.Focus();
+                return;
+            }
+            if (this.TbKonfigUserPW1.Text != "")
+            {
+                if (this.TbKonfigUserPW1.Text == this.TbKonfigUserPW2.Text)
+                {
+                    benutzerdaten.Add("Passwort", this.TbKonfigUserPW1.Text);
+                }
+                else
+                {
+                    MessageBox.Show("Die Passwortwiederholung stimmt nicht mit dem eingegebenen Passwort überein!");
+                    this.TbKonfigUserPW2.Focus();
+                    return;
+                }
+            }
+            benutzerdaten.Add("Vorname", this.TbKonfigUserVorname.Text);
+            benutzerdaten.Add("Nachname", this.TbKonfigUserNachname.Text);
+            benutzerdaten.Add("Benutzername", this.TbKonfigUserBenutzername.Text);
+            System.Data.DataRow[] tbusername = ids.Suchen("tblBenutzer", "Benutzername='" + this.TbKonfigUserBenutzername.Text.Replace("'", "''") + "'", null);
+            if (tbusername.Length > 0)
+            {
+                MessageBox.Show("Dieser Benutzername ist bereits vergeben");
+                return;
+            }
+
+            this.idBenutzer = this.ids.Neu("tblBenutzer", benutzerdaten);
+            this.BtnKonfigUserNeu.Text = "Neu";
+            this.BtnKonfigUserNeu.Enabled = true;
+            this.ShowBenutzer();
+        }
+
+        private void TbKonfigUserBenutzername_Leave(object sender, System.EventArgs e)
+        {
+            if (string.IsNullOrEmpty(this.TbKonfigUserBenutzername.Text.Trim()))
+            {
+                this.BtnKonfigUserNeu.Enabled = false;
+                this.BtnKonfigUser.Enabled = false;
+                return;
+            }
+            else
+            {
+                this.BtnKonfigUserNeu.Enabled = true;
+                if (this.idBenutzer != -1)
+                {
+                    this.BtnKonfigUser.Enabled = true;
+                }
+            }
+        }
+    }
+}    
