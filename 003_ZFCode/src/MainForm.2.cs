@@ -297,21 +297,5 @@ namespace Zeiterfassung
 		}
 
 
-		#region "übergebende unwichtige Konstruktoren"
-		/// <summary>
-		/// Clean up any resources being used.
-		/// </summary>
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing )
-			{
-				if(components != null)
-				{
-					components.Dispose();
-				}
-			}
-			base.Dispose( disposing );
-		}
-		#endregion
 		}
 }
