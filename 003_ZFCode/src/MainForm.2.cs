@@ -49,8 +49,8 @@ namespace Zeiterfassung
 		{
 				string DirectoryName = new FileInfo(Conn.DataSource).DirectoryName;
 				string Filename = new FileInfo(Conn.DataSource).Name;
-				string srcBackupDbFilename = DirectoryName + @"\" + DbFilename;
-				string backupPath = DirectoryName + @"\Backup";
+				string srcBackupDbFilename = Path.Combine(DirectoryName, DbFilename);
+				string backupPath = Path.Combine(DirectoryName, "Backup");
 
 				DateTime date1 = System.DateTime.Now;
 				DayOfWeek day = date1.DayOfWeek;
@@ -88,9 +88,9 @@ namespace Zeiterfassung
 
 				try
 				{
-					if (!System.IO.File.Exists(backupPath+@"\"+targetBackupDbFilename))
+					if (!System.IO.File.Exists(Path.Combine(backupPath, targetBackupDbFilename)))
 					{
-						System.IO.File.Copy(srcBackupDbFilename, backupPath+@"\"+targetBackupDbFilename);
+						System.IO.File.Copy(srcBackupDbFilename, Path.Combine(backupPath, targetBackupDbFilename));
 						statusAblauf.Text = "Datenbankdatei erfolgreich nach " + targetBackupDbFilename+ " kopiert.";
 					}
 				}
@@ -100,7 +100,7 @@ namespace Zeiterfassung
 				}
 				try
 				{
-					compactDB(backupPath+@"\"+targetBackupDbFilename,backupPath,"");
+					compactDB(Path.Combine(backupPath, targetBackupDbFilename),backupPath,"");
 					statusAblauf.Text = "Datenbankdatei erfolgreich komprimiert.";
 				}
 				catch(Exception err)

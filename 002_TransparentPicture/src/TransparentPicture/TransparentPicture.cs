@@ -81,7 +81,8 @@ namespace TransparentPicture
             SetStyle(ControlStyles.UserPaint, true);
             SetStyle(ControlStyles.DoubleBuffer, true);
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
-            SetStyle(ControlStyles.Opaque, true);
+            SetStyle(ControlStyles.Opaque, false);
+            BackColor = Color.Transparent;
             InitializeComponent();
 
             if (_bild != null)
@@ -94,7 +95,7 @@ namespace TransparentPicture
         }
         protected override void OnPaintBackground(PaintEventArgs e)
         {
-            //Hintergrundmalen ausschalten
+            base.OnPaintBackground(e);
         }
         private void TransparentPicture_Paint(object sender, PaintEventArgs e)
         {
