@@ -597,7 +597,7 @@ namespace Funktionen
                     ODChange_SQL.MissingSchemaAction = MissingSchemaAction.AddWithKey;
                     SqlCommandBuilder odcb = new SqlCommandBuilder(ODChange_SQL);
                     ODChange_SQL.MissingMappingAction = MissingMappingAction.Passthrough;
-                    od.RowUpdated += new SqlRowUpdatedEventHandler(ODA_SQLRowUpdated);
+                    ODChange_SQL.RowUpdated += new SqlRowUpdatedEventHandler(ODA_SQLRowUpdated);
 
                     string strQuery;
                     strQuery = "SELECT * FROM tblChange";
@@ -882,7 +882,8 @@ namespace Funktionen
             {
                 string lId = idCMD.ExecuteScalar().ToString();
                 lastId = Convert.ToInt32(lId);
-
+                args.Row.Table.Columns[LastPrimKey].ReadOnly = false;
+                args.Row[LastPrimKey] = lastId;
             }
         }
 
