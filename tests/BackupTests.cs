@@ -11,12 +11,14 @@ namespace Zeiterfassung.Tests
         {
             string datei = TestHilfe.NeueDatenbank(true);
             string backup = Path.Combine(Path.GetDirectoryName(datei), "Backup");
-            Directory.CreateDirectory(backup);
+            MainForm form = TestHilfe.StarteMainForm(datei);
+            TestHilfe.Rufe(form, "backupDB", "Zeiterfassung.db3");
+            Assert.Single(Directory.GetFiles(backup));
+            form.Dispose();
+
             string alt = Path.Combine(backup, "Zeiterfassung" + (int)DateTime.Now.DayOfWeek + "_01.01.2000-1.1.db3");
             File.WriteAllText(alt, "alt");
-
-            MainForm form = TestHilfe.StarteMainForm(datei);
-            form.Close();
+            TestHilfe.StarteMainForm(datei).Close();
 
             string[] dateien = Directory.GetFiles(backup);
             Assert.Single(dateien);

@@ -136,6 +136,7 @@ namespace Zeiterfassung.Tests
                 namen.Add(dr["Name"].ToString());
 
             Assert.Equal(new string[] { "Meier", "Mayer" }, namen.ToArray());
+            Assert.Equal(SoundEx.SoundexGerman("Schmidt"), SoundEx.SoundexGerman("Schmitt"));
         }
 
         [Fact]

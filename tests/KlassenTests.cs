@@ -109,18 +109,5 @@ namespace Zeiterfassung.Tests
 			Assert.Equal(new Size(16, 16), tray.Icon.Size);
 			form.Close();
 		}
-
-		[Fact]
-		public void SoundexFindetAehnlicheNamen()
-		{
-			string db = TestHilfe.NeueDatenbank(true);
-			foreach (string name in new[] { "Meier", "Maier", "Mayer", "Müller" })
-				TestHilfe.Abfrage(db, "INSERT INTO tblBenutzer (Vorname, Nachname, Benutzername) VALUES ('X', '" + name + "', '" + name + "')");
-			MainForm form = TestHilfe.StarteMainForm(db);
-			InitDataSet ids = TestHilfe.Feld<InitDataSet>(form, "ids");
-			Assert.Equal(new[] { "Meier", "Maier", "Mayer" }, ids.SucheÄhnlichkeiten("tblBenutzer", 2, "Meyer").Select(r => r["Nachname"].ToString()).ToArray());
-			Assert.Equal(SoundEx.SoundexGerman("Schmidt"), SoundEx.SoundexGerman("Schmitt"));
-			form.Close();
-		}
 	}
 }

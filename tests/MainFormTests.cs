@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -35,21 +36,42 @@ namespace Zeiterfassung.Tests
         }
 
         [Fact]
-        public void TimerUndProjektlistenSindSoEingestelltWieDerCodeSieBraucht()
+        public void KundeProjektUndErfassteZeitLandenMitDatenbankIdsInDerDatei()
         {
-            MainForm form = TestHilfe.StarteMainForm(TestHilfe.NeueDatenbank(true));
-            Assert.Equal(60000, TestHilfe.Feld<Timer>(form, "Zeittimer").Interval);
-            Assert.False(TestHilfe.Feld<Timer>(form, "Zeittimer").Enabled);
-            Assert.True(TestHilfe.Feld<Timer>(form, "UhrTimer").Enabled);
-            Assert.False(TestHilfe.Feld<Button>(form, "buttonStop").Enabled);
-            foreach (string name in new[] { "DGValleProjekte", "DGVmeineProjekte" })
-            {
-                DataGridView grid = TestHilfe.Feld<DataGridView>(form, name);
-                Assert.Equal(4, grid.Columns.Count);
-                Assert.Equal(DataGridViewSelectionMode.FullRowSelect, grid.SelectionMode);
-                Assert.False(grid.MultiSelect);
-                Assert.False(grid.AllowUserToAddRows);
-            }
+            string db = TestHilfe.NeueDatenbank(true);
+            MainForm form = TestHilfe.StarteMainForm(db);
+            TabControl tabs = TestHilfe.Feld<TabControl>(form, "tabControl1");
+            tabs.SelectedIndex = 1;
+            Button kundeNeu = TestHilfe.Feld<Button>(form, "BtnKundenSpeichern");
+            kundeNeu.PerformClick();
+            TestHilfe.Feld<TextBox>(form, "TbKundenFirma").Text = "Muster GmbH";
+            kundeNeu.PerformClick();
+            Assert.Equal("Muster GmbH", TestHilfe.Abfrage(db, "SELECT Firma FROM tblKunden WHERE idKunden = 1"));
+
+            tabs.SelectedIndex = 2;
+            TestHilfe.Feld<Button>(form, "BtnProjekteNeu").PerformClick();
+            TestHilfe.Feld<TextBox>(form, "TBProjektName").Text = "Webseite";
+            TestHilfe.Feld<TextBox>(form, "TBProjektPreise").Text = "60;80";
+            TestHilfe.Feld<TextBox>(form, "TBProjektGesamtBudget").Text = "100";
+            TestHilfe.Feld<TextBox>(form, "TBProjektWährung").Text = "EUR";
+            TestHilfe.Feld<ComboBox>(form, "CbProjekteKunden").SelectedIndex = 0;
+            TestHilfe.Rufe(form, "btnProjekteNeu_Click", null, System.EventArgs.Empty);
+            Assert.Equal(1, Convert.ToInt32(TestHilfe.Abfrage(db, "SELECT idKunden FROM tblProjekte WHERE idProjekt = 1")));
+
+            tabs.SelectedIndex = 0;
+            TestHilfe.Feld<ComboBox>(form, "comboBoxProjekt").SelectedIndex = 0;
+            TestHilfe.Feld<ComboBox>(form, "comboBoxStdSatz").SelectedIndex = 1;
+            TestHilfe.Feld<Button>(form, "buttonStart").PerformClick();
+            TestHilfe.Rufe(form, "Zeittimer_Tick", null, System.EventArgs.Empty);
+            TestHilfe.Rufe(form, "Zeittimer_Tick", null, System.EventArgs.Empty);
+            Assert.Equal("97,33", TestHilfe.Feld<Label>(form, "lblBudgetWegDat").Text);
+            TestHilfe.Feld<Button>(form, "buttonStop").PerformClick();
+
+            Assert.Equal("2|2.67|97.33|80", TestHilfe.Abfrage(db, "SELECT zeit || '|' || preis || '|' || Budget || '|' || Einheit FROM tblDaten WHERE idDaten = 1"));
+            Funktionen.InitDataSet ids = TestHilfe.Feld<Funktionen.InitDataSet>(form, "ids");
+            Assert.Equal(1, (int)ids.Suchen("tblKunden", "alle", null)[0][0]);
+            Assert.Equal(1, (int)ids.Suchen("tblProjekte", "alle", null)[0][0]);
+            Assert.Equal(1, (int)ids.Suchen("tblDaten", "alle", null)[0][0]);
             form.Close();
         }
     }

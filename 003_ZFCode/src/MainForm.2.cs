@@ -74,6 +74,7 @@ namespace Zeiterfassung
 				if(!backupDirectory.Exists)
 				{
 					backupDirectory.Create();
+					backupDirectory.Refresh();
 					backupDirectory.Attributes = FileAttributes.Normal;
 				}
 
