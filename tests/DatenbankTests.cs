@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using System.Data.OleDb;
-using System.IO;
 using Funktionen;
 using JRO;
 using Xunit;
@@ -12,8 +10,7 @@ namespace Zeiterfassung.Tests
     {
         static InitDataSet Öffne(string datei, params string[] tabellen)
         {
-            OleDbConnection conn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + datei);
-            InitDataSet ids = new InitDataSet(conn, Path.GetDirectoryName(datei), Path.GetFileName(datei), "max");
+            InitDataSet ids = TestHilfe.Öffne(datei, "max");
             ids._Änderung = true;
             for (int i = 0; i < tabellen.Length; i += 2)
                 ids.SetTables(tabellen[i], tabellen[i + 1]);

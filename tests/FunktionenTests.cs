@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.OleDb;
 using System.IO;
 using Funktionen;
-using Mono.Data.Sqlite;
 using Xunit;
 
 namespace Zeiterfassung.Tests
@@ -25,24 +23,13 @@ namespace Zeiterfassung.Tests
                 "CREATE TABLE tblKontakte (idKontakt INTEGER PRIMARY KEY AUTOINCREMENT, idFirma INT, Name TEXT, Umsatz INT);" +
                 "INSERT INTO tblFirmen (Firma) VALUES ('Nordlicht GmbH'), ('Südwind AG');" +
                 "INSERT INTO tblKontakte (idFirma, Name, Umsatz) VALUES (1, 'Meier', 1200), (1, 'Schmidt', 800), (2, 'Mayer', 3400), (2, 'Müller', 4100);";
-            using (SqliteConnection conn = new SqliteConnection("Data Source=" + datei))
-            {
-                conn.Open();
-                using (SqliteCommand cmd = new SqliteCommand(skript, conn))
-                    cmd.ExecuteNonQuery();
-            }
+            TestHilfe.Abfrage(datei, skript);
             return datei;
-        }
-
-        static InitDataSet Öffne(string datei)
-        {
-            OleDbConnection conn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + datei);
-            return new InitDataSet(conn, Path.GetDirectoryName(datei), Path.GetFileName(datei), "Test");
         }
 
         static InitDataSet ÖffneBenutzer(string datei)
         {
-            InitDataSet ids = Öffne(datei);
+            InitDataSet ids = TestHilfe.Öffne(datei, "Test");
             ids.Benutzerverwaltung(Benutzertabelle, false);
             return ids;
         }
@@ -128,7 +115,7 @@ namespace Zeiterfassung.Tests
         [Fact]
         public void SucheÄhnlichkeiten_FindetGleichklingendeNamen()
         {
-            InitDataSet ids = Öffne(NeueDatenbank());
+            InitDataSet ids = TestHilfe.Öffne(NeueDatenbank(), "Test");
             ids.SetTables("tblKontakte", "idKontakt");
 
             List<string> namen = new List<string>();
@@ -142,7 +129,7 @@ namespace Zeiterfassung.Tests
         [Fact]
         public void SetRelations_SucheJoinLiefertKindzeilenDesElternteils()
         {
-            InitDataSet ids = Öffne(NeueDatenbank());
+            InitDataSet ids = TestHilfe.Öffne(NeueDatenbank(), "Test");
             ids.SetTables("tblFirmen", "idFirma");
             ids.SetTables("tblKontakte", "idKontakt");
             ids.SetRelations("FirmaKontakte", "tblFirmen", "idFirma", "tblKontakte", "idFirma");
@@ -158,7 +145,7 @@ namespace Zeiterfassung.Tests
         public void MaxUndCount_LesenDieDatenbank()
         {
             string datei = NeueDatenbank();
-            InitDataSet ids = Öffne(datei);
+            InitDataSet ids = TestHilfe.Öffne(datei, "Test");
             ids.SetTables("tblKontakte", "idKontakt");
             TestHilfe.Abfrage(datei, "INSERT INTO tblKontakte (idFirma, Name, Umsatz) VALUES (2, 'Schmitt', 5000)");
 

@@ -7,7 +7,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using Funktionen;
-using Mono.Data.Sqlite;
 using Xunit;
 
 namespace Zeiterfassung.Tests
@@ -33,14 +32,9 @@ namespace Zeiterfassung.Tests
         public void NeuÄndernUndSuchenÜberSqlConnection()
         {
             string datei = Path.Combine(Path.GetTempPath(), "zfsql-" + Guid.NewGuid().ToString("N") + ".db3");
-            using (SqliteConnection conn = new SqliteConnection("Data Source=" + datei))
-            {
-                conn.Open();
-                using (SqliteCommand cmd = new SqliteCommand(
-                    "CREATE TABLE tblChange (IdChange INTEGER PRIMARY KEY AUTOINCREMENT, Tabelle TEXT, Zeitstempel INT, IPAdresse TEXT, Name TEXT, Löschen INT);" +
-                    "CREATE TABLE tblKunden (idKunden INTEGER PRIMARY KEY AUTOINCREMENT, Firma TEXT, zeit INT, Budget CURRENCY, Datum DATETIME, aktiv BIT);", conn))
-                    cmd.ExecuteNonQuery();
-            }
+            TestHilfe.Abfrage(datei,
+                "CREATE TABLE tblChange (IdChange INTEGER PRIMARY KEY AUTOINCREMENT, Tabelle TEXT, Zeitstempel INT, IPAdresse TEXT, Name TEXT, Löschen INT);" +
+                "CREATE TABLE tblKunden (idKunden INTEGER PRIMARY KEY AUTOINCREMENT, Firma TEXT, zeit INT, Budget CURRENCY, Datum DATETIME, aktiv BIT);");
 
             int port;
             Process server = StarteServer(datei, out port);

@@ -1,7 +1,9 @@
 using System;
+using System.Data.OleDb;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using Funktionen;
 using Mono.Data.Sqlite;
 using Xunit;
 
@@ -19,12 +21,7 @@ namespace Zeiterfassung.Tests
             string skript = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Zeiterfassung.sql"));
             if (mitBenutzer)
                 skript += "\nINSERT INTO tblBenutzer (Vorname, Nachname, Benutzername, Passwort) VALUES ('Max', 'Muster', 'max', 'geheim');";
-            using (SqliteConnection conn = new SqliteConnection("Data Source=" + datei))
-            {
-                conn.Open();
-                using (SqliteCommand cmd = new SqliteCommand(skript, conn))
-                    cmd.ExecuteNonQuery();
-            }
+            Abfrage(datei, skript);
             return datei;
         }
 
@@ -36,6 +33,12 @@ namespace Zeiterfassung.Tests
                 using (SqliteCommand cmd = new SqliteCommand(sql, conn))
                     return cmd.ExecuteScalar();
             }
+        }
+
+        public static InitDataSet Öffne(string datei, string benutzer)
+        {
+            OleDbConnection conn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + datei);
+            return new InitDataSet(conn, Path.GetDirectoryName(datei), Path.GetFileName(datei), benutzer);
         }
 
         public static MainForm StarteMainForm(string datei)
