@@ -105,5 +105,22 @@ namespace Zeiterfassung.Tests
             ids.ResetAutowert("tblKunden");
             Assert.Equal(1, NeuerKunde(ids, "Westwind KG"));
         }
+
+        [Fact]
+        public void ErsteÄnderungEinesAnderenClientsWirdGeladen()
+        {
+            string datei = TestHilfe.NeueDatenbank(true);
+            TestHilfe.Abfrage(datei, "INSERT INTO tblChange (Tabelle, Zeitstempel, IPAdresse, Name, Löschen) VALUES ('tblKunden', 0, 'system', 'system', 0);"
+                + "INSERT INTO tblKunden (Firma, LastChange) VALUES ('Nordlicht GmbH', 5);");
+            InitDataSet ids = Öffne(datei, "tblKunden", "idKunden");
+            int geladen = ids.getLastLoad("tblKunden", 1);
+
+            TestHilfe.Abfrage(datei, "UPDATE tblKunden SET Firma = 'Nordlicht AG', LastChange = 6 WHERE idKunden = 1;"
+                + "UPDATE tblChange SET Zeitstempel = 6, IPAdresse = 'kollege-pc', Name = 'kollege' WHERE Tabelle = 'tblKunden';");
+            System.Threading.Thread.Sleep(1000);
+
+            Assert.Equal("Nordlicht AG", ids.Suchen("tblKunden", "idKunden=1", null)[0]["Firma"]);
+            Assert.Equal(1, ids.prüfeKonflikte("tblKunden", geladen, 1, true));
+        }
     }
 }

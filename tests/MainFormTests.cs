@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -72,6 +73,90 @@ namespace Zeiterfassung.Tests
             Assert.Equal(1, (int)ids.Suchen("tblKunden", "alle", null)[0][0]);
             Assert.Equal(1, (int)ids.Suchen("tblProjekte", "alle", null)[0][0]);
             Assert.Equal(1, (int)ids.Suchen("tblDaten", "alle", null)[0][0]);
+            form.Close();
+        }
+
+        [Fact]
+        public void UnterbrocheneZeiterfassungLandetBeimNächstenStartInDerDatei()
+        {
+            string db = TestHilfe.NeueDatenbank(true);
+            TestHilfe.Abfrage(db, "INSERT INTO tblProjekte (Projekt, idBenutzer, Preise, Bemerkung, Budget, Währung, LastChange, privat, idKunden) VALUES ('Webseite', '1,', '60', '', 0, 'EUR', 0, 0, -1)");
+            MainForm form = TestHilfe.StarteMainForm(db);
+            string zfxml = Path.Combine(TestHilfe.Feld<string>(form, "userpfad"), "zf.xml");
+            TestHilfe.Feld<ComboBox>(form, "comboBoxProjekt").SelectedIndex = 0;
+            TestHilfe.Feld<ComboBox>(form, "comboBoxStdSatz").SelectedIndex = 0;
+            TestHilfe.Feld<TextBox>(form, "textBoxBemerkung").Text = "Entwurf";
+            TestHilfe.Feld<Button>(form, "buttonStart").PerformClick();
+            TestHilfe.Rufe(form, "Zeittimer_Tick", null, System.EventArgs.Empty);
+            form.Close();
+            Assert.True(File.Exists(zfxml));
+            Assert.Equal(0L, TestHilfe.Abfrage(db, "SELECT COUNT(*) FROM tblDaten"));
+
+            TestHilfe.StarteMainForm(db).Close();
+            Assert.Equal("1|1|60|1|Entwurf", TestHilfe.Abfrage(db, "SELECT zeit || '|' || preis || '|' || Einheit || '|' || idProjekt || '|' || Status FROM tblDaten"));
+            Assert.False(File.Exists(zfxml));
+        }
+
+        [Fact]
+        public void BenutzerSeitePrüftPasswortUndNamenUndÄndertUndLöscht()
+        {
+            string db = TestHilfe.NeueDatenbank(true);
+            MainForm form = TestHilfe.StarteMainForm(db);
+            TestHilfe.Feld<TabControl>(form, "tabControl1").SelectedIndex = 3;
+            Button neu = TestHilfe.Feld<Button>(form, "BtnKonfigUserNeu");
+            ListBox liste = TestHilfe.Feld<ListBox>(form, "LBUser");
+            neu.PerformClick();
+            Assert.Equal("Speichern", neu.Text);
+            TestHilfe.Feld<TextBox>(form, "TbKonfigUserVorname").Text = "Erika";
+            TestHilfe.Feld<TextBox>(form, "TbKonfigUserNachname").Text = "Beispiel";
+            TestHilfe.Feld<TextBox>(form, "TbKonfigUserBenutzername").Text = "erika";
+            TestHilfe.Feld<TextBox>(form, "TbKonfigUserPW1").Text = "sonne";
+            TestHilfe.Feld<TextBox>(form, "TbKonfigUserPW2").Text = "mond";
+            TestHilfe.Rufe(form, "TbKonfigUserBenutzername_Leave", null, System.EventArgs.Empty);
+            Assert.StartsWith("Die Passwortwiederholung stimmt nicht", TestHilfe.Meldung(neu.PerformClick));
+            Assert.Equal(1L, TestHilfe.Abfrage(db, "SELECT COUNT(*) FROM tblBenutzer"));
+
+            TestHilfe.Feld<TextBox>(form, "TbKonfigUserPW2").Text = "sonne";
+            neu.PerformClick();
+            Assert.Equal("sonne", TestHilfe.Abfrage(db, "SELECT Passwort FROM tblBenutzer WHERE Benutzername = 'erika'"));
+            Assert.Equal(2, liste.Items.Count);
+
+            neu.PerformClick();
+            TestHilfe.Feld<TextBox>(form, "TbKonfigUserBenutzername").Text = "erika";
+            TestHilfe.Rufe(form, "TbKonfigUserBenutzername_Leave", null, System.EventArgs.Empty);
+            Assert.Equal("Dieser Benutzername ist bereits vergeben", TestHilfe.Meldung(neu.PerformClick));
+            Assert.Equal(2L, TestHilfe.Abfrage(db, "SELECT COUNT(*) FROM tblBenutzer"));
+
+            liste.SelectedItem = liste.Items.Cast<ListboxBenutzer>().Single(b => b._benutzername == "erika");
+            TestHilfe.Feld<TextBox>(form, "TbKonfigUserNachname").Text = "Muster";
+            TestHilfe.Feld<Button>(form, "BtnKonfigUser").PerformClick();
+            Assert.Equal("Muster", TestHilfe.Abfrage(db, "SELECT Nachname FROM tblBenutzer WHERE Benutzername = 'erika'"));
+
+            liste.SelectedItem = liste.Items.Cast<ListboxBenutzer>().Single(b => b._benutzername == "erika");
+            TestHilfe.Feld<Button>(form, "BtnKonfigUserLöschen").PerformClick();
+            Assert.Equal(0L, TestHilfe.Abfrage(db, "SELECT COUNT(*) FROM tblBenutzer WHERE Benutzername = 'erika'"));
+            Assert.Single(liste.Items);
+            form.Close();
+        }
+
+        [Fact]
+        public void ProjektÄndernPrüftEigenesBudgetUndVerschiebtBudgetDerZeiten()
+        {
+            string db = TestHilfe.NeueDatenbank(true);
+            TestHilfe.Abfrage(db, "INSERT INTO tblProjekte (Projekt, idBenutzer, Preise, Bemerkung, Budget, Währung, LastChange, privat, idKunden) VALUES ('Webseite', '1,', '60', '', 100, 'EUR', 0, 0, -1);"
+                + "INSERT INTO tblDaten (idBenutzer, idProjekt, zeit, preis, Einheit, Budget, eigBudget) VALUES (1, 1, 2, 2, 60, 98, 0);");
+            MainForm form = TestHilfe.StarteMainForm(db);
+            TestHilfe.Feld<TabControl>(form, "tabControl1").SelectedIndex = 2;
+            TestHilfe.Rufe(form, "ladeProjektdetails", 1);
+            Button ändern = TestHilfe.Feld<Button>(form, "BtnProjekteÄndern");
+            TestHilfe.Feld<TextBox>(form, "TBProjektGesamtBudget").Text = "150";
+            TestHilfe.Feld<TextBox>(form, "TBProjektmeinBudget").Text = "200";
+            Assert.StartsWith("Das eigene Budget kann nicht größer sein", TestHilfe.Meldung(ändern.PerformClick));
+            Assert.Equal("100|98", TestHilfe.Abfrage(db, "SELECT p.Budget || '|' || d.Budget FROM tblProjekte p, tblDaten d"));
+
+            TestHilfe.Feld<TextBox>(form, "TBProjektmeinBudget").Text = "50";
+            ändern.PerformClick();
+            Assert.Equal("150|148", TestHilfe.Abfrage(db, "SELECT p.Budget || '|' || d.Budget FROM tblProjekte p, tblDaten d"));
             form.Close();
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Data.OleDb;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Funktionen;
@@ -63,6 +64,21 @@ namespace Zeiterfassung.Tests
                 if (m.Name == name && m.GetParameters().Length == args.Length)
                     return m.Invoke(o, args);
             throw new MissingMethodException(o.GetType().Name, name);
+        }
+
+        public static string Meldung(Action aktion)
+        {
+            string meldung = null;
+            Timer schliesser = new Timer { Interval = 200 };
+            schliesser.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (box != null) { meldung = Feld<string>(box, "msgbox_text"); box.Close(); }
+            };
+            schliesser.Start();
+            aktion();
+            schliesser.Stop();
+            return meldung;
         }
     }
 }

@@ -348,7 +348,7 @@ namespace Zeiterfassung
                 }
                 if (c > -1)
                 {
-                    System.IO.File.Delete(this.userpfad + @"\" + "zf.xml");
+                    System.IO.File.Delete(System.IO.Path.Combine(this.userpfad, "zf.xml"));
                     this.tick = 0;
                 }
             }
@@ -404,7 +404,7 @@ namespace Zeiterfassung
                 {
                     directoryInfo.Create();
                 }
-                this.w = new System.Xml.XmlTextWriter(this.userpfad + @"\" + "zf.xml", System.Text.Encoding.UTF8);
+                this.w = new System.Xml.XmlTextWriter(System.IO.Path.Combine(this.userpfad, "zf.xml"), System.Text.Encoding.UTF8);
                 this.w.Formatting = System.Xml.Formatting.Indented;
                 this.w.Indentation = 3;
                 this.w.IndentChar = ' ';
@@ -664,11 +664,11 @@ namespace Zeiterfassung
         }
         private void checkDead()
         {
-            System.IO.FileInfo fileinfo = new System.IO.FileInfo(this.userpfad + @"\" + "zf.xml");
+            System.IO.FileInfo fileinfo = new System.IO.FileInfo(System.IO.Path.Combine(this.userpfad, "zf.xml"));
             if (fileinfo.Exists)
             {
                 System.Collections.Hashtable ht = new System.Collections.Hashtable();
-                System.Xml.XmlTextReader xtr = new System.Xml.XmlTextReader(this.userpfad + @"\" + "zf.xml");
+                System.Xml.XmlTextReader xtr = new System.Xml.XmlTextReader(System.IO.Path.Combine(this.userpfad, "zf.xml"));
                 try
                 {
                     while (xtr.Read())
@@ -721,7 +721,7 @@ namespace Zeiterfassung
                     int z = ids.Neu("tblDaten", ht);
                     if (z > -1)
                     {
-                        System.IO.File.Delete(this.userpfad + @"\" + "zf.xml");
+                        System.IO.File.Delete(System.IO.Path.Combine(this.userpfad, "zf.xml"));
                         this.tick = 0;
                     }
                 }

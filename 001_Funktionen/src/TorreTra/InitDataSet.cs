@@ -40,8 +40,8 @@ namespace Funktionen
 
         long AktChangeSqcTick = System.DateTime.Now.Ticks;
         long LastChangeSqcTick = System.DateTime.Now.Ticks;
-        long AktChangeSQLTick = System.DateTime.Now.Ticks;
-        long LastChangeSQLTick = System.DateTime.Now.Ticks;
+        long AktChangeSQLTick = 0;
+        long LastChangeSQLTick = 0;
         FileSystemWatcher filewatcher = new FileSystemWatcher();
         string ipadresse = string.Empty;
         string username = string.Empty;

@@ -131,7 +131,7 @@ namespace Zeiterfassung
         private string IdBenutzerProjekt = string.Empty;
         private int idProjektAktuell = -1;
 
-        private string userpfad = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\digital-services\\ZF";
+        private string userpfad = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "digital-services", "ZF");
         private int idKunde = -1;
         #endregion
 
