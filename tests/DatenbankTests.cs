@@ -89,6 +89,22 @@ namespace Zeiterfassung.Tests
         }
 
         [Fact]
+        public void FehlgeschlagenesNeuLiefertKeineId()
+        {
+            string datei = TestHilfe.NeueDatenbank(true);
+            TestHilfe.Abfrage(datei, "CREATE TABLE tblPflicht (idPflicht INTEGER PRIMARY KEY AUTOINCREMENT, Name TEXT CHECK (Name <> ''), LastChange INT)");
+            InitDataSet ids = Öffne(datei, "tblPflicht", "idPflicht");
+            Hashtable zeile = new Hashtable();
+            zeile.Add("Name", "Meier");
+            Assert.Equal(1, ids.Neu("tblPflicht", zeile));
+
+            zeile["Name"] = "";
+            int id = 0;
+            Assert.StartsWith("tblPflicht: ", TestHilfe.Meldung(() => id = ids.Neu("tblPflicht", zeile)));
+            Assert.Equal(-1, id);
+        }
+
+        [Fact]
         public void KomprimierenLeerenUndAutowertZurücksetzen()
         {
             string datei = TestHilfe.NeueDatenbank(true);
@@ -110,16 +126,18 @@ namespace Zeiterfassung.Tests
         public void ErsteÄnderungEinesAnderenClientsWirdGeladen()
         {
             string datei = TestHilfe.NeueDatenbank(true);
-            TestHilfe.Abfrage(datei, "INSERT INTO tblChange (Tabelle, Zeitstempel, IPAdresse, Name, Löschen) VALUES ('tblKunden', 0, 'system', 'system', 0);"
+            TestHilfe.Abfrage(datei, "INSERT INTO tblChange (Tabelle, Zeitstempel, IPAdresse, Name, Löschen) VALUES ('tblKunden', 0, 'system', 'system', 0), ('tblDaten', 0, 'system', 'system', 0);"
                 + "INSERT INTO tblKunden (Firma, LastChange) VALUES ('Nordlicht GmbH', 5);");
             InitDataSet ids = Öffne(datei, "tblKunden", "idKunden");
             int geladen = ids.getLastLoad("tblKunden", 1);
 
             TestHilfe.Abfrage(datei, "UPDATE tblKunden SET Firma = 'Nordlicht AG', LastChange = 6 WHERE idKunden = 1;"
-                + "UPDATE tblChange SET Zeitstempel = 6, IPAdresse = 'kollege-pc', Name = 'kollege' WHERE Tabelle = 'tblKunden';");
+                + "UPDATE tblChange SET Zeitstempel = 6, IPAdresse = 'kollege-pc', Name = 'kollege';");
             System.Threading.Thread.Sleep(1000);
 
-            Assert.Equal("Nordlicht AG", ids.Suchen("tblKunden", "idKunden=1", null)[0]["Firma"]);
+            object firma = null;
+            Assert.Null(TestHilfe.Meldung(() => firma = ids.Suchen("tblKunden", "idKunden=1", null)[0]["Firma"]));
+            Assert.Equal("Nordlicht AG", firma);
             Assert.Equal(1, ids.prüfeKonflikte("tblKunden", geladen, 1, true));
         }
     }

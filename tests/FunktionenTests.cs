@@ -113,6 +113,30 @@ namespace Zeiterfassung.Tests
         }
 
         [Fact]
+        public void LoginPasswortÄndernUndPasswortresetAlleinBleibenNachDBUpdate()
+        {
+            string datei = NeueDatenbank();
+            bool duplikat;
+            Int32 status;
+            Int32 idAnna = ÖffneBenutzer(datei).BenutzerNeu(NeuerBenutzer("anna", "geheim"), out duplikat);
+
+            InitDataSet ids = ÖffneBenutzer(datei);
+            ids.BenutzerLogin("anna", "geheim", out status);
+            Assert.True(ids.DBUpdate());
+            Assert.True(ÖffneBenutzer(datei).BenutzerSuchen(idAnna).BenutzerLogin);
+
+            ids = ÖffneBenutzer(datei);
+            ids.PasswortÄndern(ids.BenutzerSuchen(idAnna), "sonne");
+            Assert.True(ids.DBUpdate());
+            Assert.Equal("sonne", ÖffneBenutzer(datei).BenutzerSuchen(idAnna).BenutzerPasswort);
+
+            ids = ÖffneBenutzer(datei);
+            ids.Passwortreset(ids.BenutzerSuchen(idAnna));
+            Assert.True(ids.DBUpdate());
+            Assert.Equal("anna", ÖffneBenutzer(datei).BenutzerSuchen(idAnna).BenutzerPasswort);
+        }
+
+        [Fact]
         public void SucheÄhnlichkeiten_FindetGleichklingendeNamen()
         {
             InitDataSet ids = TestHilfe.Öffne(NeueDatenbank(), "Test");
@@ -151,6 +175,16 @@ namespace Zeiterfassung.Tests
 
             Assert.Equal(5000L, Convert.ToInt64(ids.Max("tblKontakte", "Umsatz")));
             Assert.Equal(5, ids.Count("tblKontakte"));
+        }
+
+        [Fact]
+        public void GroupByValueLiefertJedenWertDerSpalteEinmal()
+        {
+            InitDataSet ids = TestHilfe.Öffne(NeueDatenbank(), "Test");
+            ids.SetTables("tblKontakte", "idKontakt");
+
+            DataTable firmen = (DataTable)ids.GroupByValue("tblKontakte", "idFirma", "Umsatz > 1000");
+            Assert.Equal(new object[] { 1, 2 }, Array.ConvertAll(firmen.Select(), dr => dr["idFirma"]));
         }
     }
 }

@@ -65,6 +65,9 @@ namespace Zeiterfassung.Tests
 
                 Assert.Equal("Südwind AG|45|1200.5|2026-12-10 15:20:00|1", TestHilfe.Abfrage(datei, "SELECT Firma || '|' || zeit || '|' || Budget || '|' || Datum || '|' || aktiv FROM tblKunden"));
                 Assert.Equal("1|tblKunden|2|max", TestHilfe.Abfrage(datei, "SELECT IdChange || '|' || Tabelle || '|' || Zeitstempel || '|' || Name FROM tblChange"));
+
+                ids.LeereTabelleADO("tblKunden");
+                Assert.Equal(0L, TestHilfe.Abfrage(datei, "SELECT COUNT(*) FROM tblKunden"));
             }
             finally
             {

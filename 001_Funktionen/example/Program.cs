@@ -41,9 +41,16 @@ namespace FunktionenBeispiel
                 string verbindung = args[1].Contains("=") ? args[1] : "Data Source=" + args[1] + ";User ID=sa;Password=sa";
                 SqlConnection sqlconn = new SqlConnection(verbindung);
                 sqlconn.Open();
-                foreach (string befehl in Tabellen)
-                    new SqlCommand(befehl, sqlconn).ExecuteNonQuery();
-                sqlconn.Close();
+                try
+                {
+                    foreach (string befehl in Tabellen)
+                        using (SqlCommand befehlCmd = new SqlCommand(befehl, sqlconn))
+                            befehlCmd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    sqlconn.Close();
+                }
                 ids = new InitDataSet(sqlconn, fi.DirectoryName, fi.Name, "Beispiel");
                 Console.WriteLine("InitDataSet über SqlConnection (" + args[1] + "), Datei " + fi.FullName);
             }
@@ -51,9 +58,15 @@ namespace FunktionenBeispiel
             {
                 OleDbConnection conn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + fi.FullName);
                 conn.Open();
-                foreach (string befehl in Tabellen)
-                    new OleDbCommand(befehl, conn).ExecuteNonQuery();
-                conn.Close();
+                try
+                {
+                    foreach (string befehl in Tabellen)
+                        new OleDbCommand(befehl, conn).ExecuteNonQuery();
+                }
+                finally
+                {
+                    conn.Close();
+                }
                 ids = new InitDataSet(conn, fi.DirectoryName, fi.Name, "Beispiel");
                 Console.WriteLine("InitDataSet über OleDbConnection, Datei " + fi.FullName);
             }

@@ -45,10 +45,16 @@ namespace Funktionen
           SetRestrictions(null, null, table);   // Tabelle
 
           conn.Open();
-          DataTable tab = conn.GetSchema("Columns", _restrictions);
-          conn.Close();
+          try
+          {
+              DataTable tab = conn.GetSchema("Columns", _restrictions);
 
-          return tab;
+              return tab;
+          }
+          finally
+          {
+              conn.Close();
+          }
       }
   }
 }

@@ -220,7 +220,7 @@ namespace Funktionen
          
                 if (sql)
                 {
-                    SqlCommand cmd = new SqlCommand("ALTER TABLE " + Tabelle + " ALTER COLUMN " + PrimaryKey + " COUNTER(1,1)", sqlconn);
+                    SqlCommand cmd = new SqlCommand("DBCC CHECKIDENT ('" + Tabelle + "', RESEED, 0)", sqlconn);
                     sqlconn.Open();
                     try
                     {
@@ -306,7 +306,7 @@ namespace Funktionen
                             BenutzerName = neu.ItemArray[3].ToString();
                             TimeStamp = neu.ItemArray[2].ToString();
 
-                            if (BenutzerName != ipadresse && BenutzerName != "system")
+                            if (BenutzerName != ipadresse && BenutzerName != "system" && HTDataAdapter.ContainsKey(Tabelle))
                             {
                                 SqlDataAdapter od = (SqlDataAdapter)HTDataAdapter[Tabelle];
                                 if (Convert.ToInt64(neu.ItemArray[5]) != Convert.ToInt64(HTLöschen[Tabelle]))
@@ -368,7 +368,7 @@ namespace Funktionen
                             Tabelle = neu.ItemArray[1].ToString();
                             BenutzerName = neu.ItemArray[3].ToString();
                             TimeStamp = neu.ItemArray[2].ToString();
-                                    if(BenutzerName != ipadresse && BenutzerName != "system")
+                                    if(BenutzerName != ipadresse && BenutzerName != "system" && HTDataAdapter.ContainsKey(Tabelle))
                                     {
                                 OleDbDataAdapter od = (OleDbDataAdapter)HTDataAdapter[Tabelle];
                                 if (Convert.ToInt64(neu.ItemArray[5]) != Convert.ToInt64(HTLöschen[Tabelle]))
@@ -1168,6 +1168,7 @@ namespace Funktionen
                 catch (Exception ex)
                 {
                     MessageBox.Show(Tabelle + ": " + ex.Message);
+                    lastId = -1;
                 }
 
             }
@@ -1263,6 +1264,7 @@ namespace Funktionen
                 catch (Exception ex)
                 {
                     MessageBox.Show(Tabelle + ": " + ex.Message);
+                    lastId = -1;
                 }
             }
 
@@ -1689,8 +1691,14 @@ namespace Funktionen
                 cmd.Connection = sqlconn;
                 cmd.CommandText = "SELECT MAX(" + Spalte + ") FROM " + Tabelle;
                 cmd.Connection.Open();
-                obj = cmd.ExecuteScalar();
-                cmd.Connection.Close();
+                try
+                {
+                    obj = cmd.ExecuteScalar();
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                }
             }
             else
             {
@@ -1698,8 +1706,14 @@ namespace Funktionen
                 cmd.Connection = conn;
                 cmd.CommandText = "SELECT MAX(" + Spalte + ") FROM " + Tabelle;
                 cmd.Connection.Open();
-                obj = cmd.ExecuteScalar();
-                cmd.Connection.Close();
+                try
+                {
+                    obj = cmd.ExecuteScalar();
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                }
             }
 
 
@@ -1717,8 +1731,14 @@ namespace Funktionen
                 cmd.Connection = sqlconn;
                 cmd.CommandText = "SELECT COUNT(*) FROM " + Tabelle;
                 cmd.Connection.Open();
-                ret = Convert.ToInt32(cmd.ExecuteScalar());
-                cmd.Connection.Close();
+                try
+                {
+                    ret = Convert.ToInt32(cmd.ExecuteScalar());
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                }
             }
             else
             {
@@ -1726,8 +1746,14 @@ namespace Funktionen
                 cmd.Connection = conn;
                 cmd.CommandText = "SELECT COUNT(*) FROM " + Tabelle;
                 cmd.Connection.Open();
-                ret = Convert.ToInt32(cmd.ExecuteScalar());
-                cmd.Connection.Close();
+                try
+                {
+                    ret = Convert.ToInt32(cmd.ExecuteScalar());
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                }
             }
             return ret;
         }
@@ -1742,8 +1768,14 @@ namespace Funktionen
 
                 cmd.CommandText = "UPDATE " + Tabelle + " SET " + SpaltetoNull + " = null WHERE " + PrimKey + " = " + ID ;
                 cmd.Connection.Open();
-                cmd.ExecuteNonQuery();
-                cmd.Connection.Close();
+                try
+                {
+                    cmd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                }
                 HTLöschenLokal[Tabelle] = true;
             }
             else
@@ -1753,8 +1785,14 @@ namespace Funktionen
 
                 cmd.CommandText = "UPDATE " + Tabelle + " SET " + SpaltetoNull + " = null WHERE " + PrimKey + " = " + ID ;
                 cmd.Connection.Open();
-                cmd.ExecuteNonQuery();
-                cmd.Connection.Close();
+                try
+                {
+                    cmd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                }
                 HTLöschenLokal[Tabelle] = true;
             }
 
@@ -1772,8 +1810,14 @@ namespace Funktionen
 
                 cmd.CommandText = "UPDATE " + Tabelle + " SET " + SpaltetoNull + " = null WHERE " + Bedingung ;
                 cmd.Connection.Open();
-                cmd.ExecuteNonQuery();
-                cmd.Connection.Close();
+                try
+                {
+                    cmd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                }
                 HTLöschenLokal[Tabelle] = true;
             }
             else
@@ -1783,8 +1827,14 @@ namespace Funktionen
 
                 cmd.CommandText = "UPDATE " + Tabelle + " SET " + SpaltetoNull + " = null WHERE " + Bedingung ;
                 cmd.Connection.Open();
-                cmd.ExecuteNonQuery();
-                cmd.Connection.Close();
+                try
+                {
+                    cmd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                }
                 HTLöschenLokal[Tabelle] = true;
             }
             
@@ -1798,10 +1848,16 @@ namespace Funktionen
                 SqlCommand cmd = new SqlCommand();
                 cmd.Connection = sqlconn;
 
-                cmd.CommandText = "DELETE * FROM " + Tabelle;
+                cmd.CommandText = "DELETE FROM " + Tabelle;
                 cmd.Connection.Open();
-                cmd.ExecuteNonQuery();
-                cmd.Connection.Close();
+                try
+                {
+                    cmd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                }
             }
             else
             {
@@ -1810,8 +1866,14 @@ namespace Funktionen
 
                 cmd.CommandText = "DELETE * FROM " + Tabelle;
                 cmd.Connection.Open();
-                cmd.ExecuteNonQuery();
-                cmd.Connection.Close();
+                try
+                {
+                    cmd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                }
             }
 
         }
@@ -1890,7 +1952,7 @@ namespace Funktionen
         public Object GroupByValue(String Tabelle, String Spalte, String Bedingung)
         {
 
-            object o = DS.Tables[Tabelle].Compute("GroupBy(" + Spalte + ")", Bedingung);
+            object o = new DataView(DS.Tables[Tabelle], Bedingung, Spalte, DataViewRowState.CurrentRows).ToTable(true, Spalte);
 
 
             return o;
@@ -1931,6 +1993,7 @@ namespace Funktionen
                 DS.Tables.Add(dt);
                 HTDataAdapter.Add(TableBenutzer, od);
                 tablecount++;
+                DS.Tables[TableBenutzer].RowDeleted += new DataRowChangeEventHandler(Row_Deleted);
             }
             else
             {
@@ -2094,6 +2157,7 @@ namespace Funktionen
                         Status = 2;
                         dr["login"] = ben.BenutzerLogin;
                         dr["lastlogin"] = ben.BenutzerLastLogin;
+                        this.AddUpdateTable(TableBenutzer);
 
                         return ben;
                     }
@@ -2144,6 +2208,7 @@ namespace Funktionen
                         Status = 2;
                         dr["login"] = ben.BenutzerLogin;
                         dr["lastlogin"] = ben.BenutzerLastLogin;
+                        this.AddUpdateTable(TableBenutzer);
 
                         return ben;
                     }
@@ -2208,6 +2273,7 @@ namespace Funktionen
             dr["benutzername"] = ben.BenutzerLoginname;
             dr["passwort"] = ben.BenutzerLoginname;
 
+            this.AddUpdateTable(TableBenutzer);
         }
 
         public void PasswortÄndern(Benutzer ben, String PWNeu)
@@ -2216,6 +2282,7 @@ namespace Funktionen
             dr["benutzername"] = ben.BenutzerLoginname;
             dr["passwort"] = PWNeu;
 
+            this.AddUpdateTable(TableBenutzer);
         }
 
         public void BenutzerDeaktivieren(Int32 BenutzerID)
