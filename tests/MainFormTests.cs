@@ -154,9 +154,91 @@ namespace Zeiterfassung.Tests
             Assert.StartsWith("Das eigene Budget kann nicht größer sein", TestHilfe.Meldung(ändern.PerformClick));
             Assert.Equal("100|98", TestHilfe.Abfrage(db, "SELECT p.Budget || '|' || d.Budget FROM tblProjekte p, tblDaten d"));
 
+            TestHilfe.Feld<TextBox>(form, "TBProjektGesamtBudget").Text = "150 Euro";
+            TestHilfe.Feld<TextBox>(form, "TBProjektmeinBudget").Text = "50";
+            Assert.StartsWith("Das Gesamtbudget muss ein Betrag sein", TestHilfe.Meldung(ändern.PerformClick));
+            TestHilfe.Feld<TextBox>(form, "TBProjektGesamtBudget").Text = "150";
+            TestHilfe.Feld<TextBox>(form, "TBProjektmeinBudget").Text = "fünfzig";
+            Assert.StartsWith("Das eigene Budget muss ein Betrag sein", TestHilfe.Meldung(ändern.PerformClick));
+            Assert.Equal("100|98", TestHilfe.Abfrage(db, "SELECT p.Budget || '|' || d.Budget FROM tblProjekte p, tblDaten d"));
+
             TestHilfe.Feld<TextBox>(form, "TBProjektmeinBudget").Text = "50";
             ändern.PerformClick();
             Assert.Equal("150|148", TestHilfe.Abfrage(db, "SELECT p.Budget || '|' || d.Budget FROM tblProjekte p, tblDaten d"));
+            form.Close();
+        }
+
+        [Fact]
+        public void ProjektÄndernMeldetFremdeÄnderungDesEigenenBudgets()
+        {
+            string db = TestHilfe.NeueDatenbank(true);
+            TestHilfe.Abfrage(db, "INSERT INTO tblProjekte (Projekt, idBenutzer, Preise, Bemerkung, Budget, Währung, LastChange, privat, idKunden) VALUES ('Webseite', '1,', '60', '', 100, 'EUR', 5, 0, -1);"
+                + "INSERT INTO tblUserdaten (idBenutzer, idProjekt, eigenesBudget, LastChange) VALUES (1, 1, 50, 1);");
+            MainForm form = TestHilfe.StarteMainForm(db);
+            TestHilfe.Feld<TabControl>(form, "tabControl1").SelectedIndex = 2;
+            TestHilfe.Rufe(form, "ladeProjektdetails", 1);
+
+            TestHilfe.Abfrage(db, "UPDATE tblUserdaten SET eigenesBudget = 70, LastChange = 2;"
+                + "UPDATE tblChange SET Zeitstempel = Zeitstempel + 1, IPAdresse = 'kollege-pc', Name = 'kollege' WHERE Tabelle = 'tblUserdaten';");
+            System.Threading.Thread.Sleep(1000);
+            TestHilfe.Feld<TextBox>(form, "TBProjektmeinBudget").Text = "60";
+            Assert.StartsWith("An diesem Datensatz erfolgten", TestHilfe.Meldung(TestHilfe.Feld<Button>(form, "BtnProjekteÄndern").PerformClick));
+            Assert.Equal(70L, Convert.ToInt64(TestHilfe.Abfrage(db, "SELECT eigenesBudget FROM tblUserdaten")));
+            form.Close();
+        }
+
+        [Fact]
+        public void NurEigeneProjekteStehenInDerAuswahlUndUnterMeinenProjekten()
+        {
+            string db = TestHilfe.NeueDatenbank(true);
+            TestHilfe.Abfrage(db, "INSERT INTO tblProjekte (Projekt, idBenutzer, Preise, Bemerkung, Budget, Währung, LastChange, privat, idKunden) VALUES ('Eigen', '1,', '60', '', 0, 'EUR', 0, 0, -1), ('Fremd', '11,', '60', '', 0, 'EUR', 0, 0, -1)");
+            MainForm form = TestHilfe.StarteMainForm(db);
+            Assert.Equal(new object[] { "Eigen" }, TestHilfe.Feld<ComboBox>(form, "comboBoxProjekt").Items.Cast<object>().ToArray());
+            TestHilfe.Feld<TabControl>(form, "tabControl1").SelectedIndex = 2;
+            Assert.Equal(new[] { "Eigen" }, TestHilfe.Feld<DataGridView>(form, "DGVmeineProjekte").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value.ToString()).ToArray());
+            Assert.Equal(2, TestHilfe.Feld<DataGridView>(form, "DGValleProjekte").Rows.Count);
+            form.Close();
+        }
+
+        [Fact]
+        public void ProjektwechselSetztEigenesBudgetUndÜberstehtFremdeUmbenennung()
+        {
+            string db = TestHilfe.NeueDatenbank(true);
+            TestHilfe.Abfrage(db, "INSERT INTO tblProjekte (Projekt, idBenutzer, Preise, Bemerkung, Budget, Währung, LastChange, privat, idKunden) VALUES ('Alpha', '1,', '60', '', 100, 'EUR', 0, 0, -1), ('Beta', '1,', '60', '', 0, 'EUR', 0, 0, -1);"
+                + "INSERT INTO tblUserdaten (idBenutzer, idProjekt, eigenesBudget, LastChange) VALUES (1, 1, 50, 0);");
+            MainForm form = TestHilfe.StarteMainForm(db);
+            ComboBox projekte = TestHilfe.Feld<ComboBox>(form, "comboBoxProjekt");
+            projekte.SelectedIndex = 0;
+            Assert.Equal("50,00", TestHilfe.Feld<Label>(form, "lbleigBudgetDat").Text);
+            projekte.SelectedIndex = 1;
+            Assert.Equal("0,00", TestHilfe.Feld<Label>(form, "lbleigBudgetDat").Text);
+
+            TestHilfe.Abfrage(db, "UPDATE tblProjekte SET Projekt = 'Alpha neu', LastChange = 1 WHERE idProjekt = 1;"
+                + "UPDATE tblChange SET Zeitstempel = 1, IPAdresse = 'kollege-pc', Name = 'kollege' WHERE Tabelle = 'tblProjekte';");
+            System.Threading.Thread.Sleep(1000);
+            projekte.SelectedIndex = 0;
+            form.Close();
+        }
+
+        [Fact]
+        public void AnmeldungNachFehlgeschlagenemAutologinLädtDieProjekte()
+        {
+            string db = TestHilfe.NeueDatenbank(true);
+            TestHilfe.Abfrage(db, "INSERT INTO tblProjekte (Projekt, idBenutzer, Preise, Bemerkung, Budget, Währung, LastChange, privat, idKunden) VALUES ('Eigen', '1,', '60', '', 0, 'EUR', 0, 0, -1)");
+            Timer anmelder = new Timer { Interval = 200 };
+            anmelder.Tick += delegate
+            {
+                LoginForm anmeldung = Application.OpenForms.OfType<LoginForm>().FirstOrDefault();
+                if (anmeldung == null) return;
+                anmelder.Stop();
+                TestHilfe.Feld<TextBox>(anmeldung, "Benutzername").Text = "max";
+                TestHilfe.Feld<TextBox>(anmeldung, "Passwort").Text = "geheim";
+                TestHilfe.Rufe(anmeldung, "OK_Click", null, EventArgs.Empty);
+            };
+            anmelder.Start();
+            MainForm form = TestHilfe.StarteMainForm(db, "niemand");
+            Assert.Equal(1, form.user);
+            Assert.Single(TestHilfe.Feld<ComboBox>(form, "comboBoxProjekt").Items);
             form.Close();
         }
     }

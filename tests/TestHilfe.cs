@@ -42,11 +42,11 @@ namespace Zeiterfassung.Tests
             return new InitDataSet(conn, Path.GetDirectoryName(datei), Path.GetFileName(datei), benutzer);
         }
 
-        public static MainForm StarteMainForm(string datei)
+        public static MainForm StarteMainForm(string datei, string letzterBenutzer = "max")
         {
             Properties.Settings.Default["connectionstring"] = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + datei;
             Properties.Settings.Default.autologin = true;
-            Properties.Settings.Default.LastUser = "max";
+            Properties.Settings.Default.LastUser = letzterBenutzer;
             MainForm form = new MainForm();
             form.Show();
             Application.DoEvents();

@@ -42,6 +42,7 @@ namespace Zeiterfassung
 		{
 		System.Windows.Forms.MessageBox.Show("Fehler beim Komprimieren der Datenbank!" + "\r\n" + "\r\n" + err.Message,"DB-Komprimierfehler",MessageBoxButtons.OK,MessageBoxIcon.Error);
 		if (System.IO.File.Exists(tmpName)){System.IO.File.Move(tmpName,Dbname);}
+		throw;
 		}
 	}
 
@@ -64,7 +65,7 @@ namespace Zeiterfassung
 				int iweekday = (int)Enum.Parse(typeof(DayOfWeek), day +"");
 				string filestring1 = DbFilename.Substring(0,DbFilename.Length - 4);
 				string filestring2 = DbFilename.Substring(DbFilename.Length- 4);
-				string filestring3 = "_" + System.DateTime.Now.ToShortDateString() + "-" + System.DateTime.Now.Hour+ "." + System.DateTime.Now.Minute;
+				string filestring3 = "_" + System.DateTime.Now.ToString("dd.MM.yyyy") + "-" + System.DateTime.Now.Hour+ "." + System.DateTime.Now.Minute;
 				string targetBackupDbFilename = filestring1 + iweekday +filestring3 + filestring2;
 				string focusBackupDbFile = filestring1 + iweekday + "*" + filestring2;
 
@@ -78,21 +79,22 @@ namespace Zeiterfassung
 					backupDirectory.Attributes = FileAttributes.Normal;
 				}
 
-				FileInfo[] backupFiles = backupDirectory.GetFiles(focusBackupDbFile);
-				if(backupFiles.Length > 0)
-				{
-					for(int i = 0; i < backupFiles.Length; i++)
-					{
-					backupFiles[i].Delete();
-					}
-				}
-
 				try
 				{
 					if (!System.IO.File.Exists(Path.Combine(backupPath, targetBackupDbFilename)))
 					{
 						System.IO.File.Copy(srcBackupDbFilename, Path.Combine(backupPath, targetBackupDbFilename));
 						statusAblauf.Text = "Datenbankdatei erfolgreich nach " + targetBackupDbFilename+ " kopiert.";
+					}
+
+					FileInfo[] backupFiles = backupDirectory.GetFiles(focusBackupDbFile);
+					if(backupFiles.Length > 0)
+					{
+						for(int i = 0; i < backupFiles.Length; i++)
+						{
+							if (backupFiles[i].Name != targetBackupDbFilename)
+								backupFiles[i].Delete();
+						}
 					}
 				}
 				catch(Exception err)

@@ -23,6 +23,11 @@ namespace Zeiterfassung
                 o.Add("Projekt", this.TBProjektName.Text);
                 o.Add("Preise", this.TBProjektPreise.Text);
                 decimal budg = 0;
+                if (TBProjektGesamtBudget.Text.Trim() != "" && !decimal.TryParse(TBProjektGesamtBudget.Text, out budg))
+                {
+                    MessageBox.Show("Das Gesamtbudget muss ein Betrag sein.\r\nBitte korrigieren Sie die Eingabe!", "Budget ungültig", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
+                }
 
                 try
                 {
@@ -59,6 +64,11 @@ namespace Zeiterfassung
                 // Das eigene Budget plus die Summe der Budgets aller anderen Mitglieder darf nicht größer sein als das beabsichtigte Gesamtbudget!
                 System.Collections.Hashtable eigbudget = new System.Collections.Hashtable();
                 decimal tempbudget = 0;
+                if (TBProjektmeinBudget.Text.Trim() != "" && !decimal.TryParse(TBProjektmeinBudget.Text, out tempbudget))
+                {
+                    MessageBox.Show("Das eigene Budget muss ein Betrag sein.\r\nBitte korrigieren Sie die Eingabe!", "Budget ungültig", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
+                }
 
                 try
                 {
@@ -116,7 +126,7 @@ namespace Zeiterfassung
                 }
                 try
                 {
-                    konfliktstatus = ids.prüfeKonflikte("tblUserdaten", (long)((int)lastLoad[("tblProjekte")]), this.idProjektAktuell, meldung_status);  
+                    konfliktstatus = ids.prüfeKonflikte("tblUserdaten", (long)((int)lastLoad[("tblUserdaten")]), "idBenutzer=" + user + " AND idProjekt=" + this.idProjektAktuell, meldung_status);  
                     if (konfliktstatus == 0 || konfliktstatus == 1)
                     {
                         ids.Ändern("tblUserdaten", "idBenutzer=" + user + " AND idProjekt=" + this.idProjektAktuell, eigbudget);
@@ -154,7 +164,7 @@ namespace Zeiterfassung
                             {
                                 try
                                 {
-                                    savebudget.Add("Budget", Convert.ToDecimal(userinprojekt[y].ItemArray[10])+savedbudget);
+                                    savebudget["Budget"] = Convert.ToDecimal(userinprojekt[y].ItemArray[10])+savedbudget;
                                     ids.Ändern("tblDaten", (int)(userinprojekt[y].ItemArray[0]), savebudget);
                                     savebudget.Clear();
                                 }
@@ -169,7 +179,7 @@ namespace Zeiterfassung
                             {
                                 try
                                 {
-                                    savebudget.Add("Budget", Convert.ToDecimal(userinprojekt[y].ItemArray[10]) - savedbudget);
+                                    savebudget["Budget"] = Convert.ToDecimal(userinprojekt[y].ItemArray[10]) - savedbudget;
                                     ids.Ändern("tblDaten", (int)(userinprojekt[y].ItemArray[0]), savebudget);
                                     savebudget.Clear();
                                 }
@@ -196,7 +206,7 @@ namespace Zeiterfassung
                             {
                                 try
                                 {
-                                    eigenesbudget.Add("eigBudget", Convert.ToDecimal(userinprojekt[y].ItemArray[11]) + saveeigbudget);
+                                    eigenesbudget["eigBudget"] = Convert.ToDecimal(userinprojekt[y].ItemArray[11]) + saveeigbudget;
                                     ids.Ändern("tblDaten", (int)(userinprojekt[y].ItemArray[0]), eigenesbudget);
                                     eigenesbudget.Clear();
                                 }
@@ -211,7 +221,7 @@ namespace Zeiterfassung
                             {
                                 try
                                 {
-                                    eigenesbudget.Add("eigBudget", Convert.ToDecimal(userinprojekt[y].ItemArray[11]) - saveeigbudget);
+                                    eigenesbudget["eigBudget"] = Convert.ToDecimal(userinprojekt[y].ItemArray[11]) - saveeigbudget;
                                     ids.Ändern("tblDaten", (int)(userinprojekt[y].ItemArray[0]), eigenesbudget);
                                     eigenesbudget.Clear();
                                 }
@@ -356,6 +366,7 @@ namespace Zeiterfassung
         private void SchreibeZwischenXML()
         {
             this.openXML();
+            if (this.w == null) return;
             this.w.WriteStartElement("ProjektId");
             this.w.WriteString(this.idProjektAktuell.ToString());
             this.w.WriteEndElement();
@@ -423,6 +434,7 @@ namespace Zeiterfassung
             }
             catch
             {
+                this.w = null;
                 MessageBox.Show("Es ist ein Fehler beim Öffnen der Datei zf.xml aufgetreten!", "XML", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
@@ -650,7 +662,7 @@ namespace Zeiterfassung
 
 				if (!Convert.IsDBNull(usereigbudgetusedupres))
 				{
-					this.lblStateigBudget.Text = (usereigbudgetprojekt-eigenesbudgetprojekt).ToString("N") + " " + curreny;
+					this.lblStateigBudget.Text = (usereigbudgetprojekt-Convert.ToDecimal(usereigbudgetusedupres)).ToString("N") + " " + curreny;
 				}
 				else
 				{
@@ -714,7 +726,7 @@ namespace Zeiterfassung
                         }                        
                     }                    
                 }
-                catch{}
+                catch{ ht.Clear(); }
                 xtr.Close();
                 if (ht.Count > 0)
                 {

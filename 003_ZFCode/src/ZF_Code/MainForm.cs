@@ -40,11 +40,12 @@ namespace Zeiterfassung
 
         private bool checkTable(string table, string primkey)
         {
-            ALCommand.Add(new OleDbCommand("SELECT * FROM tblChange", Conn));
+            ALCommand.Clear();
+            ALCommand.Add(new OleDbCommand("SELECT * FROM " + table, Conn));
             Conn.Open();
             try
             {
-                ALCommand[0].ExecuteReader();
+                ALCommand[0].ExecuteReader().Close();
                 return true;
             }
             catch
@@ -59,6 +60,7 @@ namespace Zeiterfassung
 
         private void CreateTable()
         {
+            ALCommand.Clear();
             ALCommand.Add(new OleDbCommand("Create Table tblChange", Conn));
             ALCommand.Add(new OleDbCommand("Alter Table tblChange ADD Column IdChange INT IDENTITY PRIMARY KEY", Conn));
             ALCommand.Add(new OleDbCommand("Alter Table tblChange ADD Column Tabelle Text (50) ", Conn));
@@ -191,6 +193,7 @@ namespace Zeiterfassung
                 {
                     LoginForm LF1 = new LoginForm(this, ids);
                     LF1.ShowDialog();
+                    Projektauswahl();
                 }
             }
             else
@@ -211,7 +214,7 @@ namespace Zeiterfassung
             {
                 for (int i = 0; i < projektliste.Length; i++)
                 {
-                    if (projektliste[i].ItemArray[2].ToString().Contains(user + ","))
+                    if (("," + projektliste[i].ItemArray[2].ToString()).Contains("," + user + ","))
                     {
                         comboBoxProjekt.Items.Add(projektliste[i].ItemArray[1].ToString());
                         cBProjektauswahlStat.Items.Add(projektliste[i].ItemArray[1].ToString());
@@ -260,6 +263,7 @@ namespace Zeiterfassung
                     }
                 case 5:
                     {
+                        e.Cancel = true;
                         Logout();
                         break;
                     }
@@ -345,7 +349,7 @@ namespace Zeiterfassung
                         {
                         }
                     }
-                    if (projektliste[i].ItemArray[2].ToString().Contains(user + ","))
+                    if (("," + projektliste[i].ItemArray[2].ToString()).Contains("," + user + ","))
                     {
                         if ((bool)projektliste[i].ItemArray[8] == true)
                         { DGVmeineProjekte.Rows.Add(Resources.privat, projektliste[i].ItemArray[1].ToString(), (int)projektliste[i].ItemArray[0], projektliste[i].ItemArray[2].ToString()); }

@@ -57,6 +57,7 @@ namespace Zeiterfassung
             DataRow[] userdaten = ids.Suchen("tblUserdaten", "idBenutzer=" + user + "" + 
 				"AND idProjekt=" + idProjektAktuell, null);
             decimal eigenesProjektbudget = 0;
+            lbleigBudgetDat.Text = "0,00";
             if (userdaten.Length > 0)
             {
                 try
@@ -73,7 +74,8 @@ namespace Zeiterfassung
             lblStundensatzWährung.Text = währung;
             lblbudgetwährung.Text = währung;
             lbleigbudgetwährung.Text = währung;
-			lastLoad["tblProjekte"] = ids.getLastLoad("tblProjekte", (int)reihen[0].ItemArray[0]);
+			if (reihen.Length > 0)
+				lastLoad["tblProjekte"] = ids.getLastLoad("tblProjekte", (int)reihen[0].ItemArray[0]);
 
             // RestBudget ausrechnen und prüfen
             object mindays = ids.MinValue("tblDaten", "Budget", "idProjekt=" + idProjektAktuell);
@@ -156,6 +158,11 @@ namespace Zeiterfassung
 				projekt.Add("Projekt", TBProjektName.Text);
 				projekt.Add("Preise", TBProjektPreise.Text);
 				decimal gesamtbudget = 0;
+				if (TBProjektGesamtBudget.Text.Trim() != "" && !decimal.TryParse(TBProjektGesamtBudget.Text, out gesamtbudget))
+				{
+					MessageBox.Show("Das Gesamtbudget muss ein Betrag sein.\r\nBitte korrigieren Sie die Eingabe!", "Budget ungültig", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					return;
+				}
 				try { gesamtbudget = Convert.ToDecimal(TBProjektGesamtBudget.Text);} catch {}
 				projekt.Add("Budget", gesamtbudget);
 				projekt.Add("Währung", TBProjektWährung.Text);
@@ -174,6 +181,11 @@ namespace Zeiterfassung
 
 				Hashtable userdaten = new Hashtable();
 				decimal eigenesBudget = 0;
+				if (TBProjektmeinBudget.Text.Trim() != "" && !decimal.TryParse(TBProjektmeinBudget.Text, out eigenesBudget))
+				{
+					MessageBox.Show("Das eigene Budget muss ein Betrag sein.\r\nBitte korrigieren Sie die Eingabe!", "Budget ungültig", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					return;
+				}
 				try { eigenesBudget = Convert.ToDecimal(TBProjektmeinBudget.Text);} catch {}
 				userdaten.Add("eigenesBudget", eigenesBudget);
 				userdaten.Add("idBenutzer", user);
@@ -233,6 +245,7 @@ namespace Zeiterfassung
             Form topForm = new Form();
             topForm.TopMost = true;
             DialogResult res = MessageBox.Show(topForm, "Jetzt schwitze ich hier schon ganze " + Properties.Settings.Default.Pausenzeit.ToString() + " Minuten!\r\nEs ist Zeit für eine kurze Kaffeepause oder eine Entspannungsübung! Soll ich jetzt den Timer anhalten?\r\n\r\nTipp: Meditationen zum Entspannen zwischendurch finden Sie unter www.entspannung.example/medien.html", "Pause", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            topForm.Dispose();
 			if(res == DialogResult.Yes)
 			{
 				stop_timer();
@@ -476,6 +489,7 @@ namespace Zeiterfassung
 					if (result1 == DialogResult.Yes)
 					{
 						ids.Löschen("tblProjekte", idProjektAktuell);
+						ids.Löschen("tblDaten", "IdProjekt=" + idProjektAktuell);
 						ids.DBUpdate();
 					ShowProjekte();
 					Projektauswahl();
@@ -570,6 +584,7 @@ namespace Zeiterfassung
 				if (eigenebenutzerreihen.Length > 0)
 				{
 					TBProjektmeinBudget.Text = eigenebenutzerreihen[0].ItemArray[3].ToString();
+					lastLoad["tblUserdaten"] = ids.getLastLoad("tblUserdaten", (int)eigenebenutzerreihen[0].ItemArray[0]);
 					eigbudget_org = Convert.ToDecimal(eigenebenutzerreihen[0].ItemArray[3]);
 				}
 
