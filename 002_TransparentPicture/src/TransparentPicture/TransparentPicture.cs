@@ -113,6 +113,8 @@ namespace TransparentPicture
 
             //Matrix zurücksetzen
             myMatrix.Reset();
+            myMatrix.Dispose();
+            image.Dispose();
         }
         private System.ComponentModel.IContainer components;
         protected override void Dispose(bool disposing)
