@@ -78,10 +78,10 @@ namespace Zeiterfassung
 				lastLoad["tblProjekte"] = ids.getLastLoad("tblProjekte", (int)reihen[0].ItemArray[0]);
 
             // RestBudget ausrechnen und prüfen
-            object mindays = ids.MinValue("tblDaten", "Budget", "idProjekt=" + idProjektAktuell);
-            if (!string.IsNullOrEmpty(mindays.ToString()))
+            object minbudget = ids.MinValue("tblDaten", "Budget", "idProjekt=" + idProjektAktuell);
+            if (!string.IsNullOrEmpty(minbudget.ToString()))
             {
-                if (Convert.ToDecimal(mindays) < 0)
+                if (Convert.ToDecimal(minbudget) < 0)
                 {
                     lblBudgetWegDat.ForeColor = Color.Red;
                     minusbudget = true;
@@ -91,7 +91,7 @@ namespace Zeiterfassung
                     lblBudgetWegDat.ForeColor = Color.Black;
                     minusbudget = false;
                 }
-                lblBudgetWegDat.Text = Convert.ToDecimal(mindays).ToString("N");
+                lblBudgetWegDat.Text = Convert.ToDecimal(minbudget).ToString("N");
             }
             else
             {
@@ -102,11 +102,11 @@ namespace Zeiterfassung
             budget = Convert.ToDecimal(lblBudgetWegDat.Text);
 
             // eigenes Rest-Budget ausrechnen und prüfen
-			object mineigdays = ids.MinValue("tblDaten", "eigBudget", "idProjekt=" + 
+			object mineigbudget = ids.MinValue("tblDaten", "eigBudget", "idProjekt=" + 
 				idProjektAktuell + " AND idBenutzer=" + user);
-            if (!string.IsNullOrEmpty(mineigdays.ToString()))
+            if (!string.IsNullOrEmpty(mineigbudget.ToString()))
             {
-                if (Convert.ToDecimal(mineigdays) < 0)
+                if (Convert.ToDecimal(mineigbudget) < 0)
                 {
                     lbleigBudgetWegDat.ForeColor = Color.Red;
                     minuseigbudget = true;
@@ -117,7 +117,7 @@ namespace Zeiterfassung
                     minuseigbudget = false;
                 }
                 
-                lbleigBudgetWegDat.Text = Convert.ToDecimal(mineigdays).ToString("N");
+                lbleigBudgetWegDat.Text = Convert.ToDecimal(mineigbudget).ToString("N");
             }
             else
             {
@@ -511,9 +511,9 @@ namespace Zeiterfassung
 
 		private void BtnProjektbeitreten_Click(object sender, EventArgs e)
 		{
-			ListboxBenutzer zwueberschuss = new ListboxBenutzer();
-            zwueberschuss.ID = user;
-			LBProjektBenutzer.Items.Add(zwueberschuss);
+			ListboxBenutzer neuesMitglied = new ListboxBenutzer();
+            neuesMitglied.ID = user;
+			LBProjektBenutzer.Items.Add(neuesMitglied);
 			BtnProjekteÄndern.PerformClick();
 		}
         

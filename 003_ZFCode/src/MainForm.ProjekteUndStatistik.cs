@@ -7,21 +7,21 @@ namespace Zeiterfassung
 	{
         private void BtnProjekteÄndern_Click(object sender, System.EventArgs e)
         {
-            bool u = false, eigbudchanged = false, budgetchanged = false;
+            bool mitglied = false, eigbudchanged = false, budgetchanged = false;
             for (int i = 0; i < LBProjektBenutzer.Items.Count; i++)
             {
                 ListboxBenutzer item = ((ListboxBenutzer)(LBProjektBenutzer.Items[i]));
                 if (item.ID == user)
                 {
-                    u = true;
+                    mitglied = true;
                 }
             }
-            if (u)
+            if (mitglied)
             {
                 this.IdBenutzerProjekt = string.Empty;
-                System.Collections.Hashtable o = new System.Collections.Hashtable();
-                o.Add("Projekt", this.TBProjektName.Text);
-                o.Add("Preise", this.TBProjektPreise.Text);
+                System.Collections.Hashtable projekt = new System.Collections.Hashtable();
+                projekt.Add("Projekt", this.TBProjektName.Text);
+                projekt.Add("Preise", this.TBProjektPreise.Text);
                 decimal budg = 0;
                 if (TBProjektGesamtBudget.Text.Trim() != "" && !decimal.TryParse(TBProjektGesamtBudget.Text, out budg))
                 {
@@ -39,26 +39,26 @@ namespace Zeiterfassung
                 if (budget_org != budg)
                     budgetchanged = true;
 
-                o.Add("Budget", budg);
-                o.Add("Währung", this.TBProjektWährung.Text);
-                o.Add("Bemerkung", this.TBProjektBemerkung.Text);
-                if (rbProjektPrivat.Checked) o.Add("privat", true);
-                else o.Add("privat", false);
+                projekt.Add("Budget", budg);
+                projekt.Add("Währung", this.TBProjektWährung.Text);
+                projekt.Add("Bemerkung", this.TBProjektBemerkung.Text);
+                if (rbProjektPrivat.Checked) projekt.Add("privat", true);
+                else projekt.Add("privat", false);
                 int i;
                 for (i = 0; i < LBProjektBenutzer.Items.Count; i++)
                 {
                     ListboxBenutzer item = ((ListboxBenutzer)(LBProjektBenutzer.Items[i]));
                     this.IdBenutzerProjekt = this.IdBenutzerProjekt + item.ID + ",";
                 }
-                o.Add("idBenutzer", IdBenutzerProjekt);
+                projekt.Add("idBenutzer", IdBenutzerProjekt);
 
                 if (CbProjekteKunden.SelectedIndex > -1)
                 {
-                    o.Add("idKunden", ((ListboxBenutzer)CbProjekteKunden.SelectedItem).ID);
+                    projekt.Add("idKunden", ((ListboxBenutzer)CbProjekteKunden.SelectedItem).ID);
                 }
                 else
                 {
-                    o.Add("idKunden", -1);
+                    projekt.Add("idKunden", -1);
                 }
 
                 // Das eigene Budget plus die Summe der Budgets aller anderen Mitglieder darf nicht größer sein als das beabsichtigte Gesamtbudget!
@@ -112,7 +112,7 @@ namespace Zeiterfassung
                 konfliktstatus = ids.prüfeKonflikte("tblProjekte", (long)((int)lastLoad[("tblProjekte")]), this.idProjektAktuell,meldung_status);
                 if (konfliktstatus == 0 || konfliktstatus == 1)
                 {
-                    ids.Ändern("tblProjekte", this.idProjektAktuell, o);  
+                    ids.Ändern("tblProjekte", this.idProjektAktuell, projekt);  
                     ids.DBUpdate();
                     lastLoad[("tblProjekte")] = ids.getLastLoad("tblProjekte", this.idProjektAktuell);
                     if (konfliktstatus == 1)
@@ -296,13 +296,13 @@ namespace Zeiterfassung
                     ListboxBenutzer item = ((ListboxBenutzer)(LBProjektBenutzer.Items[i]));
                     this.IdBenutzerProjekt = this.IdBenutzerProjekt + item.ID + ",";
                 }
-                System.Collections.Hashtable i2 = new System.Collections.Hashtable();
-                i2.Add("idBenutzer", this.IdBenutzerProjekt);
+                System.Collections.Hashtable projekt = new System.Collections.Hashtable();
+                projekt.Add("idBenutzer", this.IdBenutzerProjekt);
 
                 konfliktstatus = ids.prüfeKonflikte("tblProjekte", (long)((int)lastLoad[("tblProjekte")]), this.idProjektAktuell, meldung_status);
                 if (konfliktstatus == 0 || konfliktstatus == 1)
                 {
-                    ids.Ändern("tblProjekte", this.idProjektAktuell, i2);
+                    ids.Ändern("tblProjekte", this.idProjektAktuell, projekt);
                     ids.DBUpdate();
                     lastLoad[("tblProjekte")] = ids.getLastLoad("tblProjekte", this.idProjektAktuell);
                     if (konfliktstatus == 1)
@@ -335,28 +335,28 @@ namespace Zeiterfassung
             {
                 this.budget = System.Convert.ToDecimal(this.lblBudgetWegDat.Text);
                 this.eigbudget = System.Convert.ToDecimal(this.lbleigBudgetWegDat.Text);                
-                System.Collections.Hashtable d = new System.Collections.Hashtable();
-                d.Add("idBenutzer", this.user);
-                d.Add("idProjekt", this.idProjektAktuell);
-                d.Add("start", this.startzeit.ToShortTimeString());
-                d.Add("ende", this.endzeit.ToShortTimeString());
-                d.Add("preis", System.Convert.ToDecimal(this.lblAktSummeDat.Text));
-                d.Add("zeit", this.tick);
-                d.Add("Datum", System.DateTime.Now.ToShortDateString());
-                d.Add("Status", this.textBoxBemerkung.Text);
-                d.Add("Einheit", System.Convert.ToDecimal(this.comboBoxStdSatz.SelectedItem));
-                d.Add("Budget", this.budget);
-                d.Add("eigBudget", this.eigbudget);
-                int c = -1;
-                if (d.Count == 11)
+                System.Collections.Hashtable daten = new System.Collections.Hashtable();
+                daten.Add("idBenutzer", this.user);
+                daten.Add("idProjekt", this.idProjektAktuell);
+                daten.Add("start", this.startzeit.ToShortTimeString());
+                daten.Add("ende", this.endzeit.ToShortTimeString());
+                daten.Add("preis", System.Convert.ToDecimal(this.lblAktSummeDat.Text));
+                daten.Add("zeit", this.tick);
+                daten.Add("Datum", System.DateTime.Now.ToShortDateString());
+                daten.Add("Status", this.textBoxBemerkung.Text);
+                daten.Add("Einheit", System.Convert.ToDecimal(this.comboBoxStdSatz.SelectedItem));
+                daten.Add("Budget", this.budget);
+                daten.Add("eigBudget", this.eigbudget);
+                int neueId = -1;
+                if (daten.Count == 11)
                 {
-                    c = this.ids.Neu("tblDaten", d);
+                    neueId = this.ids.Neu("tblDaten", daten);
                 }
                 else
                 {
                    MessageBox.Show("Es ist ein Fehler beim Speichern der letzten Zeiterfassung aufgetreten" + "\r\n" + "Datensatz konnte nicht gespeichert werden", "Speicherfehler", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
-                if (c > -1)
+                if (neueId > -1)
                 {
                     System.IO.File.Delete(System.IO.Path.Combine(this.userpfad, "zf.xml"));
                     this.tick = 0;
@@ -366,45 +366,45 @@ namespace Zeiterfassung
         private void SchreibeZwischenXML()
         {
             this.openXML();
-            if (this.w == null) return;
-            this.w.WriteStartElement("ProjektId");
-            this.w.WriteString(this.idProjektAktuell.ToString());
-            this.w.WriteEndElement();
-            this.w.WriteStartElement("User");
-            this.w.WriteString(this.user.ToString());
-            this.w.WriteEndElement();
-            this.w.WriteStartElement("Summe");
+            if (this.xmlWriter == null) return;
+            this.xmlWriter.WriteStartElement("ProjektId");
+            this.xmlWriter.WriteString(this.idProjektAktuell.ToString());
+            this.xmlWriter.WriteEndElement();
+            this.xmlWriter.WriteStartElement("User");
+            this.xmlWriter.WriteString(this.user.ToString());
+            this.xmlWriter.WriteEndElement();
+            this.xmlWriter.WriteStartElement("Summe");
             string aktsum = this.lblAktSummeDat.Text.Trim();
-            this.w.WriteString(aktsum);
-            this.w.WriteEndElement();
-            this.w.WriteStartElement("Einheit");
-            this.w.WriteString(this.comboBoxStdSatz.SelectedItem.ToString());
-            this.w.WriteEndElement();
-            this.w.WriteStartElement("Endzeit");
-            this.w.WriteString(this.endzeit.ToString());
-            this.w.WriteEndElement();
-            this.w.WriteStartElement("Start");
-            this.w.WriteString(this.startzeit.ToString());
-            this.w.WriteEndElement();
-            this.w.WriteStartElement("Datum");
-            this.w.WriteString(System.DateTime.Now.ToShortDateString());
-            this.w.WriteEndElement();
+            this.xmlWriter.WriteString(aktsum);
+            this.xmlWriter.WriteEndElement();
+            this.xmlWriter.WriteStartElement("Einheit");
+            this.xmlWriter.WriteString(this.comboBoxStdSatz.SelectedItem.ToString());
+            this.xmlWriter.WriteEndElement();
+            this.xmlWriter.WriteStartElement("Endzeit");
+            this.xmlWriter.WriteString(this.endzeit.ToString());
+            this.xmlWriter.WriteEndElement();
+            this.xmlWriter.WriteStartElement("Start");
+            this.xmlWriter.WriteString(this.startzeit.ToString());
+            this.xmlWriter.WriteEndElement();
+            this.xmlWriter.WriteStartElement("Datum");
+            this.xmlWriter.WriteString(System.DateTime.Now.ToShortDateString());
+            this.xmlWriter.WriteEndElement();
             this.zeit = this.endzeit.Subtract(this.startzeit);
-            this.w.WriteStartElement("Zeit");
-            this.w.WriteString(this.tick.ToString());
-            this.w.WriteEndElement();
-            this.w.WriteStartElement("Bemerkung");
-            this.w.WriteString(this.textBoxBemerkung.Text);
-            this.w.WriteEndElement();
-            this.w.WriteStartElement("Budget");
+            this.xmlWriter.WriteStartElement("Zeit");
+            this.xmlWriter.WriteString(this.tick.ToString());
+            this.xmlWriter.WriteEndElement();
+            this.xmlWriter.WriteStartElement("Bemerkung");
+            this.xmlWriter.WriteString(this.textBoxBemerkung.Text);
+            this.xmlWriter.WriteEndElement();
+            this.xmlWriter.WriteStartElement("Budget");
             string budg = this.lblBudgetWegDat.Text;
-            this.w.WriteString(budg);
-            this.w.WriteEndElement();
-            this.w.WriteStartElement("eigBudget");
+            this.xmlWriter.WriteString(budg);
+            this.xmlWriter.WriteEndElement();
+            this.xmlWriter.WriteStartElement("eigBudget");
             string eigbudg = this.lbleigBudgetWegDat.Text;
-            this.w.WriteString(eigbudg);
-            this.w.WriteEndElement();
-            this.w.Close();
+            this.xmlWriter.WriteString(eigbudg);
+            this.xmlWriter.WriteEndElement();
+            this.xmlWriter.Close();
         }
         private void openXML()
         {
@@ -415,26 +415,26 @@ namespace Zeiterfassung
                 {
                     directoryInfo.Create();
                 }
-                this.w = new System.Xml.XmlTextWriter(System.IO.Path.Combine(this.userpfad, "zf.xml"), System.Text.Encoding.UTF8);
-                this.w.Formatting = System.Xml.Formatting.Indented;
-                this.w.Indentation = 3;
-                this.w.IndentChar = ' ';
-                this.w.WriteStartDocument(true);
-                this.w.WriteStartElement("daten", "zf");
-                this.w.WriteStartElement("Projekt");
+                this.xmlWriter = new System.Xml.XmlTextWriter(System.IO.Path.Combine(this.userpfad, "zf.xml"), System.Text.Encoding.UTF8);
+                this.xmlWriter.Formatting = System.Xml.Formatting.Indented;
+                this.xmlWriter.Indentation = 3;
+                this.xmlWriter.IndentChar = ' ';
+                this.xmlWriter.WriteStartDocument(true);
+                this.xmlWriter.WriteStartElement("daten", "zf");
+                this.xmlWriter.WriteStartElement("Projekt");
                 try
                 {
-                    this.w.WriteString(this.comboBoxProjekt.SelectedItem.ToString());
+                    this.xmlWriter.WriteString(this.comboBoxProjekt.SelectedItem.ToString());
                 }
                 catch
                 {
-                    this.w.WriteString(this.comboBoxProjekt.Text);
+                    this.xmlWriter.WriteString(this.comboBoxProjekt.Text);
                 }
-                this.w.WriteEndElement();
+                this.xmlWriter.WriteEndElement();
             }
             catch
             {
-                this.w = null;
+                this.xmlWriter = null;
                 MessageBox.Show("Es ist ein Fehler beim Öffnen der Datei zf.xml aufgetreten!", "XML", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
@@ -466,7 +466,7 @@ namespace Zeiterfassung
             decimal eigenesbudgetprojekt = 0;
             decimal usereigbudgetprojekt = 0;
             string curusername = string.Empty;
-            string curreny = string.Empty;
+            string currency = string.Empty;
             int curridprojekt = -1;
 
             if (cBProjektauswahlStat.SelectedIndex > -1)
@@ -478,7 +478,7 @@ namespace Zeiterfassung
                     if (projekt.Length > 0)
                     {
                         curridprojekt = (int)(projekt[0].ItemArray[0]);
-                        curreny = projekt[0].ItemArray[6].ToString();
+                        currency = projekt[0].ItemArray[6].ToString();
                         System.Data.DataRow[] projektdaten = ids.Suchen("tblDaten", "idProjekt=" + curridprojekt, null);
                         System.Data.DataRow[] usereigbudget = ids.Suchen("tblUserdaten", "idBenutzer=" + user + " AND idProjekt=" + (int)(projekt[0].ItemArray[0]), null);
                         if (usereigbudget.Length > 0)
@@ -544,9 +544,9 @@ namespace Zeiterfassung
 					                ende.ToShortTimeString() + " Uhr", 
 					                projektdaten[i].ItemArray[5].ToString(), 
 					                stundensatz.ToString("N"), 
-					                aktkosten.ToString("N") + " " + curreny, 
-					                stdbudget.ToString("N") + " " + curreny, 
-					                eigenesbudgetprojekt.ToString("N") + " " + curreny,
+					                aktkosten.ToString("N") + " " + currency, 
+					                stdbudget.ToString("N") + " " + currency, 
+					                eigenesbudgetprojekt.ToString("N") + " " + currency,
 					                projektdaten[i].ItemArray[8].ToString()
 				                });
 
@@ -559,7 +559,7 @@ namespace Zeiterfassung
                     this.LLbStatmeineDaten.Text = "zeige alle Daten";
                     if (projekt.Length > 0)
                     {
-                        curreny = projekt[0].ItemArray[6].ToString();
+                        currency = projekt[0].ItemArray[6].ToString();
                         curridprojekt = (int)(projekt[0].ItemArray[0]);
                         System.Data.DataRow[] projektdaten = ids.Suchen("tblDaten", "idProjekt=" + curridprojekt + " AND idBenutzer=" + user, null);
                         System.Data.DataRow[] usereigbudget = ids.Suchen("tblUserdaten", "idBenutzer=" + user + " AND idProjekt=" + (int)(projekt[0].ItemArray[0]), null);
@@ -622,9 +622,9 @@ namespace Zeiterfassung
 					                ende.ToShortTimeString() + " Uhr", 
 					                projektdaten[i].ItemArray[5].ToString(), 
 					                stundensatz.ToString("N"), 
-					                aktkosten.ToString("N") + " " + curreny, 
-					                stdbudget.ToString("N") + " " + curreny, 
-					                eigenesbudgetprojekt.ToString("N") + " " + curreny,
+					                aktkosten.ToString("N") + " " + currency, 
+					                stdbudget.ToString("N") + " " + currency, 
+					                eigenesbudgetprojekt.ToString("N") + " " + currency,
 					                projektdaten[i].ItemArray[8].ToString()
 				                });
 
@@ -634,7 +634,7 @@ namespace Zeiterfassung
                 }
                 
             }
-            this.lblStatGesamtpreis.Text =  gesamtkosten.ToString("N") + " " + curreny;
+            this.lblStatGesamtpreis.Text =  gesamtkosten.ToString("N") + " " + currency;
             this.lblStatGesamtzeit.Text = gesamtzeit.ToString() + " min";
             object budgetusedupres = 0;
             object usereigbudgetusedupres = 0;
@@ -644,16 +644,16 @@ namespace Zeiterfassung
 
 				if (!Convert.IsDBNull(budgetusedupres))
 				{
-					this.lblStatBudget.Text = (budgetprojekt-Convert.ToDecimal(budgetusedupres)).ToString("N") + " " + curreny;
+					this.lblStatBudget.Text = (budgetprojekt-Convert.ToDecimal(budgetusedupres)).ToString("N") + " " + currency;
 				}
 				else
 				{
-					this.lblStatBudget.Text = "0,00 " + curreny;
+					this.lblStatBudget.Text = "0,00 " + currency;
 				}
             }
             else
             {
-                this.lblStatBudget.Text = "0,00 " + curreny;
+                this.lblStatBudget.Text = "0,00 " + currency;
             }
 
             if (usereigbudgetprojekt > 0)
@@ -662,16 +662,16 @@ namespace Zeiterfassung
 
 				if (!Convert.IsDBNull(usereigbudgetusedupres))
 				{
-					this.lblStateigBudget.Text = (usereigbudgetprojekt-Convert.ToDecimal(usereigbudgetusedupres)).ToString("N") + " " + curreny;
+					this.lblStateigBudget.Text = (usereigbudgetprojekt-Convert.ToDecimal(usereigbudgetusedupres)).ToString("N") + " " + currency;
 				}
 				else
 				{
-					this.lblStateigBudget.Text = "0,00 " + curreny;
+					this.lblStateigBudget.Text = "0,00 " + currency;
 				}
             }
             else
             {
-                this.lblStateigBudget.Text = "0,00 " + curreny;
+                this.lblStateigBudget.Text = "0,00 " + currency;
             }
         }
         private void checkDead()
@@ -730,8 +730,8 @@ namespace Zeiterfassung
                 xtr.Close();
                 if (ht.Count > 0)
                 {
-                    int z = ids.Neu("tblDaten", ht);
-                    if (z > -1)
+                    int neueId = ids.Neu("tblDaten", ht);
+                    if (neueId > -1)
                     {
                         System.IO.File.Delete(System.IO.Path.Combine(this.userpfad, "zf.xml"));
                         this.tick = 0;

@@ -25,7 +25,7 @@ namespace Zeiterfassung
         private bool LadeProjektNeu;
         private bool minusbudget;
         private bool minuseigbudget;
-        private System.Xml.XmlTextWriter w;
+        private System.Xml.XmlTextWriter xmlWriter;
         private TimeSpan zeit;
         private decimal budget;
         private decimal eigbudget;

@@ -180,14 +180,14 @@ namespace Funktionen
 
         public void RefreshTable(string Tabelle)
         {
-            String PrimeryKey = DS.Tables[Tabelle].PrimaryKey[0].ToString();
+            String PrimaryKey = DS.Tables[Tabelle].PrimaryKey[0].ToString();
             if (UnloadTable(Tabelle) == false)
                 throw new Exception("Die Tabelle '" + Tabelle + "' konnte nicht aktualisiert werden!\r\n");
           
                 System.Threading.Thread.Sleep(200);
                 try
                 {
-                    SetTables(Tabelle,PrimeryKey);
+                    SetTables(Tabelle,PrimaryKey);
                 }
                 catch (Exception ex)
                 {
