@@ -10,7 +10,7 @@ namespace Zeiterfassung
             bool mitglied = false, eigbudchanged = false, budgetchanged = false;
             for (int i = 0; i < LBProjektBenutzer.Items.Count; i++)
             {
-                ListboxBenutzer item = ((ListboxBenutzer)(LBProjektBenutzer.Items[i]));
+                ListboxBenutzer item = (ListboxBenutzer)LBProjektBenutzer.Items[i];
                 if (item.ID == user)
                 {
                     mitglied = true;
@@ -47,7 +47,7 @@ namespace Zeiterfassung
                 int i;
                 for (i = 0; i < LBProjektBenutzer.Items.Count; i++)
                 {
-                    ListboxBenutzer item = ((ListboxBenutzer)(LBProjektBenutzer.Items[i]));
+                    ListboxBenutzer item = (ListboxBenutzer)LBProjektBenutzer.Items[i];
                     this.IdBenutzerProjekt = this.IdBenutzerProjekt + item.ID + ",";
                 }
                 projekt.Add("idBenutzer", IdBenutzerProjekt);
@@ -109,12 +109,12 @@ namespace Zeiterfassung
                 eigbudget.Add("idBenutzer", user);
                 eigbudget.Add("idProjekt", this.idProjektAktuell);
                 
-                konfliktstatus = ids.prüfeKonflikte("tblProjekte", (long)((int)lastLoad[("tblProjekte")]), this.idProjektAktuell,meldung_status);
+                konfliktstatus = ids.prüfeKonflikte("tblProjekte", (int)lastLoad["tblProjekte"], this.idProjektAktuell,meldung_status);
                 if (konfliktstatus == 0 || konfliktstatus == 1)
                 {
                     ids.Ändern("tblProjekte", this.idProjektAktuell, projekt);  
                     ids.DBUpdate();
-                    lastLoad[("tblProjekte")] = ids.getLastLoad("tblProjekte", this.idProjektAktuell);
+                    lastLoad["tblProjekte"] = ids.getLastLoad("tblProjekte", this.idProjektAktuell);
                     if (konfliktstatus == 1)
                     {
                         meldung_status = true;
@@ -126,12 +126,12 @@ namespace Zeiterfassung
                 }
                 try
                 {
-                    konfliktstatus = ids.prüfeKonflikte("tblUserdaten", (long)((int)lastLoad[("tblUserdaten")]), "idBenutzer=" + user + " AND idProjekt=" + this.idProjektAktuell, meldung_status);  
+                    konfliktstatus = ids.prüfeKonflikte("tblUserdaten", (int)lastLoad["tblUserdaten"], "idBenutzer=" + user + " AND idProjekt=" + this.idProjektAktuell, meldung_status);  
                     if (konfliktstatus == 0 || konfliktstatus == 1)
                     {
                         ids.Ändern("tblUserdaten", "idBenutzer=" + user + " AND idProjekt=" + this.idProjektAktuell, eigbudget);
                         ids.DBUpdate();
-                        lastLoad[("tblUserdaten")] = ids.getLastLoad("tblUserdaten", "idBenutzer=" + user + " AND idProjekt=" + this.idProjektAktuell);
+                        lastLoad["tblUserdaten"] = ids.getLastLoad("tblUserdaten", "idBenutzer=" + user + " AND idProjekt=" + this.idProjektAktuell);
                         if (konfliktstatus == 1)
                         {
                             meldung_status = true;
@@ -165,7 +165,7 @@ namespace Zeiterfassung
                                 try
                                 {
                                     savebudget["Budget"] = Convert.ToDecimal(userinprojekt[y].ItemArray[10])+savedbudget;
-                                    ids.Ändern("tblDaten", (int)(userinprojekt[y].ItemArray[0]), savebudget);
+                                    ids.Ändern("tblDaten", (int)userinprojekt[y].ItemArray[0], savebudget);
                                     savebudget.Clear();
                                 }
                                 catch
@@ -180,7 +180,7 @@ namespace Zeiterfassung
                                 try
                                 {
                                     savebudget["Budget"] = Convert.ToDecimal(userinprojekt[y].ItemArray[10]) - savedbudget;
-                                    ids.Ändern("tblDaten", (int)(userinprojekt[y].ItemArray[0]), savebudget);
+                                    ids.Ändern("tblDaten", (int)userinprojekt[y].ItemArray[0], savebudget);
                                     savebudget.Clear();
                                 }
                                 catch
@@ -207,7 +207,7 @@ namespace Zeiterfassung
                                 try
                                 {
                                     eigenesbudget["eigBudget"] = Convert.ToDecimal(userinprojekt[y].ItemArray[11]) + saveeigbudget;
-                                    ids.Ändern("tblDaten", (int)(userinprojekt[y].ItemArray[0]), eigenesbudget);
+                                    ids.Ändern("tblDaten", (int)userinprojekt[y].ItemArray[0], eigenesbudget);
                                     eigenesbudget.Clear();
                                 }
                                 catch
@@ -222,7 +222,7 @@ namespace Zeiterfassung
                                 try
                                 {
                                     eigenesbudget["eigBudget"] = Convert.ToDecimal(userinprojekt[y].ItemArray[11]) - saveeigbudget;
-                                    ids.Ändern("tblDaten", (int)(userinprojekt[y].ItemArray[0]), eigenesbudget);
+                                    ids.Ändern("tblDaten", (int)userinprojekt[y].ItemArray[0], eigenesbudget);
                                     eigenesbudget.Clear();
                                 }
                                 catch
@@ -272,7 +272,7 @@ namespace Zeiterfassung
 
                 for (int y = 0; y < LBProjektBenutzer.Items.Count; y++)
                 {
-                    ListboxBenutzer item = ((ListboxBenutzer)(LBProjektBenutzer.Items[y]));
+                    ListboxBenutzer item = (ListboxBenutzer)LBProjektBenutzer.Items[y];
                     if (item.ID == this.user)
                     {
                         i = y;
@@ -293,18 +293,18 @@ namespace Zeiterfassung
                 }
                 for (i = 0; i < LBProjektBenutzer.Items.Count; i++)
                 {
-                    ListboxBenutzer item = ((ListboxBenutzer)(LBProjektBenutzer.Items[i]));
+                    ListboxBenutzer item = (ListboxBenutzer)LBProjektBenutzer.Items[i];
                     this.IdBenutzerProjekt = this.IdBenutzerProjekt + item.ID + ",";
                 }
                 System.Collections.Hashtable projekt = new System.Collections.Hashtable();
                 projekt.Add("idBenutzer", this.IdBenutzerProjekt);
 
-                konfliktstatus = ids.prüfeKonflikte("tblProjekte", (long)((int)lastLoad[("tblProjekte")]), this.idProjektAktuell, meldung_status);
+                konfliktstatus = ids.prüfeKonflikte("tblProjekte", (int)lastLoad["tblProjekte"], this.idProjektAktuell, meldung_status);
                 if (konfliktstatus == 0 || konfliktstatus == 1)
                 {
                     ids.Ändern("tblProjekte", this.idProjektAktuell, projekt);
                     ids.DBUpdate();
-                    lastLoad[("tblProjekte")] = ids.getLastLoad("tblProjekte", this.idProjektAktuell);
+                    lastLoad["tblProjekte"] = ids.getLastLoad("tblProjekte", this.idProjektAktuell);
                     if (konfliktstatus == 1)
                     {
                         meldung_status = true;
@@ -477,10 +477,10 @@ namespace Zeiterfassung
                     this.LLbStatmeineDaten.Text = "zeige nur meine Daten";
                     if (projekt.Length > 0)
                     {
-                        curridprojekt = (int)(projekt[0].ItemArray[0]);
+                        curridprojekt = (int)projekt[0].ItemArray[0];
                         currency = projekt[0].ItemArray[6].ToString();
                         System.Data.DataRow[] projektdaten = ids.Suchen("tblDaten", "idProjekt=" + curridprojekt, null);
-                        System.Data.DataRow[] usereigbudget = ids.Suchen("tblUserdaten", "idBenutzer=" + user + " AND idProjekt=" + (int)(projekt[0].ItemArray[0]), null);
+                        System.Data.DataRow[] usereigbudget = ids.Suchen("tblUserdaten", "idBenutzer=" + user + " AND idProjekt=" + (int)projekt[0].ItemArray[0], null);
                         if (usereigbudget.Length > 0)
                         {
                             try
@@ -526,11 +526,11 @@ namespace Zeiterfassung
                                 gesamtkosten += aktkosten;
                                 stundensatz = Convert.ToDecimal(projektdaten[i].ItemArray[9]);
                                 stdbudget = Convert.ToDecimal(projektdaten[i].ItemArray[10]);
-                                if ((int)(projektdaten[i].ItemArray[1]) == user)
+                                if ((int)projektdaten[i].ItemArray[1] == user)
                                 {
                                     eigenesbudgetprojekt = Convert.ToDecimal(projektdaten[i].ItemArray[11]);
                                 }
-                                System.Data.DataRow[] benutzer = ids.Suchen("tblBenutzer", "idBenutzer=" + (int)(projektdaten[i].ItemArray[1]), null);
+                                System.Data.DataRow[] benutzer = ids.Suchen("tblBenutzer", "idBenutzer=" + (int)projektdaten[i].ItemArray[1], null);
                                 if (benutzer.Length > 0)
                                 {
                                     curusername = benutzer[0].ItemArray[3].ToString();
@@ -560,9 +560,9 @@ namespace Zeiterfassung
                     if (projekt.Length > 0)
                     {
                         currency = projekt[0].ItemArray[6].ToString();
-                        curridprojekt = (int)(projekt[0].ItemArray[0]);
+                        curridprojekt = (int)projekt[0].ItemArray[0];
                         System.Data.DataRow[] projektdaten = ids.Suchen("tblDaten", "idProjekt=" + curridprojekt + " AND idBenutzer=" + user, null);
-                        System.Data.DataRow[] usereigbudget = ids.Suchen("tblUserdaten", "idBenutzer=" + user + " AND idProjekt=" + (int)(projekt[0].ItemArray[0]), null);
+                        System.Data.DataRow[] usereigbudget = ids.Suchen("tblUserdaten", "idBenutzer=" + user + " AND idProjekt=" + (int)projekt[0].ItemArray[0], null);
                         if (usereigbudget.Length > 0)
                         {
                             try
@@ -608,7 +608,7 @@ namespace Zeiterfassung
                                 gesamtkosten += aktkosten;
                                 stundensatz = Convert.ToDecimal(projektdaten[i].ItemArray[9]);
                                 stdbudget = Convert.ToDecimal(projektdaten[i].ItemArray[10]);
-                                if ((int)(projektdaten[i].ItemArray[1]) == user)
+                                if ((int)projektdaten[i].ItemArray[1] == user)
                                 {
                                     eigenesbudgetprojekt = Convert.ToDecimal(projektdaten[i].ItemArray[11]);
                                 }

@@ -62,7 +62,7 @@ namespace Zeiterfassung
 				//Thursday = 4
 				//Friday = 5
 				//Saturday = 6
-				int iweekday = (int)Enum.Parse(typeof(DayOfWeek), day +"");
+				int iweekday = (int)day;
 				string filestring1 = DbFilename.Substring(0,DbFilename.Length - 4);
 				string filestring2 = DbFilename.Substring(DbFilename.Length- 4);
 				string filestring3 = "_" + System.DateTime.Now.ToString("dd.MM.yyyy") + "-" + System.DateTime.Now.Hour+ "." + System.DateTime.Now.Minute;
@@ -139,7 +139,7 @@ namespace Zeiterfassung
 			datarow.Add("Mobil", this.TbKundenMobil.Text);
 			datarow.Add("Mail", this.TbKundenMail.Text);
 
-			konfliktstatus = ids.prüfeKonflikte("tblKunden",(long)(int)this.lastLoad["tblKunden"],this.idKunde, this.meldung_status);
+			konfliktstatus = ids.prüfeKonflikte("tblKunden",(int)this.lastLoad["tblKunden"],this.idKunde, this.meldung_status);
 			if (konfliktstatus == 0 || konfliktstatus == 1)
 			{
 				ids.Ändern("tblKunden", this.idKunde, datarow);

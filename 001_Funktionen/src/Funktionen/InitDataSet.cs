@@ -457,7 +457,7 @@ namespace Funktionen
                             throw new Exception("Fehlender Primarschlüssel für Tabelle '" + Tabellenname);
 
                         DataColumn[] PrimaryKeyColumns = new DataColumn[1];
-                        PrimaryKeyColumns[0] = (DataColumn)dt.Columns[PrimaryKey];
+                        PrimaryKeyColumns[0] = dt.Columns[PrimaryKey];
                         PrimaryKeyColumns[0].AutoIncrement = true;
                         PrimaryKeyColumns[0].AutoIncrementSeed = 0;
                         PrimaryKeyColumns[0].AutoIncrementStep = -1;

@@ -7,7 +7,7 @@ using System.Drawing.Drawing2D;
 
 namespace TransparentPicture
 {
-    [ToolboxBitmap((typeof(TransparentPicture)), "Bitmap16.bmp")]
+    [ToolboxBitmap(typeof(TransparentPicture), "Bitmap16.bmp")]
     [DefaultEvent("Click")]
     public class TransparentPicture : UserControl
     {
