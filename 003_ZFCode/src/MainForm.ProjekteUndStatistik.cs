@@ -374,8 +374,7 @@ namespace Zeiterfassung
             this.xmlWriter.WriteString(this.user.ToString());
             this.xmlWriter.WriteEndElement();
             this.xmlWriter.WriteStartElement("Summe");
-            string aktsum = this.lblAktSummeDat.Text.Trim();
-            this.xmlWriter.WriteString(aktsum);
+            this.xmlWriter.WriteString(this.lblAktSummeDat.Text.Trim());
             this.xmlWriter.WriteEndElement();
             this.xmlWriter.WriteStartElement("Einheit");
             this.xmlWriter.WriteString(this.comboBoxStdSatz.SelectedItem.ToString());
@@ -397,12 +396,10 @@ namespace Zeiterfassung
             this.xmlWriter.WriteString(this.textBoxBemerkung.Text);
             this.xmlWriter.WriteEndElement();
             this.xmlWriter.WriteStartElement("Budget");
-            string budg = this.lblBudgetWegDat.Text;
-            this.xmlWriter.WriteString(budg);
+            this.xmlWriter.WriteString(this.lblBudgetWegDat.Text);
             this.xmlWriter.WriteEndElement();
             this.xmlWriter.WriteStartElement("eigBudget");
-            string eigbudg = this.lbleigBudgetWegDat.Text;
-            this.xmlWriter.WriteString(eigbudg);
+            this.xmlWriter.WriteString(this.lbleigBudgetWegDat.Text);
             this.xmlWriter.WriteEndElement();
             this.xmlWriter.Close();
         }
@@ -685,8 +682,7 @@ namespace Zeiterfassung
                 {
                     while (xtr.Read())
                     {
-                        string name = xtr.Name;
-                        switch (name)
+                        switch (xtr.Name)
                         {
                             case "ProjektId":
                                 ht.Add("idProjekt", System.Convert.ToInt32(xtr.ReadString()));

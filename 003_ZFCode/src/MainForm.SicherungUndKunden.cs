@@ -49,7 +49,6 @@ namespace Zeiterfassung
 		private void backupDB(string DbFilename)
 		{
 				string DirectoryName = new FileInfo(Conn.DataSource).DirectoryName;
-				string Filename = new FileInfo(Conn.DataSource).Name;
 				string srcBackupDbFilename = Path.Combine(DirectoryName, DbFilename);
 				string backupPath = Path.Combine(DirectoryName, "Backup");
 

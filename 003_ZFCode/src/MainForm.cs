@@ -150,7 +150,6 @@ namespace Zeiterfassung
             Conn = new OleDbConnection(Settings.Default.connectionstring);
             string pfad = new FileInfo(Conn.DataSource).DirectoryName;
             string dbname = new FileInfo(Conn.DataSource).Name;
-            FileInfo fi = new FileInfo(Conn.DataSource);
             try
             {
                 CreateKundenTable();
@@ -159,7 +158,7 @@ namespace Zeiterfassung
 
             statusVersion.Text = "V " + Application.ProductVersion;
 
-            ids = new InitDataSet(Conn, pfad, fi.Name, statusUser.Text);
+            ids = new InitDataSet(Conn, pfad, dbname, statusUser.Text);
             ids._Änderung = true;
             ids.SetTables("tblBenutzer", "idBenutzer");
             lastLoad.Add("tblBenutzer", 0);

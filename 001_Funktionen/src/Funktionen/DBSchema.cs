@@ -47,9 +47,7 @@ namespace Funktionen
           conn.Open();
           try
           {
-              DataTable tab = conn.GetSchema("Columns", _restrictions);
-
-              return tab;
+              return conn.GetSchema("Columns", _restrictions);
           }
           finally
           {

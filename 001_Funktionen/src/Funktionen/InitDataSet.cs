@@ -590,8 +590,6 @@ namespace Funktionen
         {
             if (sql)
             {
-                System.Data.SqlClient.SqlDataAdapter od = new System.Data.SqlClient.SqlDataAdapter();
-          
                 try
                 {
                     ODChange_SQL.MissingSchemaAction = MissingSchemaAction.AddWithKey;
@@ -880,8 +878,7 @@ namespace Funktionen
             SqlCommand idCMD = new SqlCommand("SELECT @@IDENTITY", sqlconn);
             if (args.StatementType == StatementType.Insert)
             {
-                string lId = idCMD.ExecuteScalar().ToString();
-                lastId = Convert.ToInt32(lId);
+                lastId = Convert.ToInt32(idCMD.ExecuteScalar().ToString());
                 args.Row.Table.Columns[LastPrimKey].ReadOnly = false;
                 args.Row[LastPrimKey] = lastId;
             }
@@ -1469,9 +1466,7 @@ namespace Funktionen
                 Bedingungen = Bedingungen.Remove(0, 4);
                 Bedingungen = PrimaryKeyColumn + ">0" + Bedingungen;
             }
-            DataRow[]  dr= this.DS.Tables[Tabelle].Select(Bedingungen, sort);
-
-            return dr;
+            return this.DS.Tables[Tabelle].Select(Bedingungen, sort);
 
         }
 
@@ -1495,9 +1490,7 @@ namespace Funktionen
                 Bedingungen = Bedingungen.Remove(0, 4);
                 Bedingungen = PrimaryKeyColumn + ">0" + Bedingungen;
             }
-            DataRow[] dr = this.DS.Tables[Tabelle].Select(Bedingungen, sort);
-
-            return dr;
+            return this.DS.Tables[Tabelle].Select(Bedingungen, sort);
 
         }
 
@@ -1514,8 +1507,7 @@ namespace Funktionen
 
 
                     ParentRow = dr[0];
-                    DataRow[] dr_child = dr[0].GetChildRows(DS.Relations[RelName]);
-                    return dr_child;
+                    return dr[0].GetChildRows(DS.Relations[RelName]);
 
                 }
                 else
@@ -1540,8 +1532,6 @@ namespace Funktionen
 
             }
             this.DS.Tables[Tabelle].Rows.Add(drNew);
-            List<String> curChangeTabellen = new List<String>();
-            curChangeTabellen.Add(Tabelle);
             DBUpdateNeu(Tabelle);
             
             return this.lastId;
@@ -1557,8 +1547,6 @@ namespace Funktionen
 
             }
             this.DTChange.Rows.Add(drNew);
-            List<String> curChangeTabellen = new List<String>();
-            curChangeTabellen.Add("tblChange");
             DBUpdateNeu("tblChange");
            
             return this.lastId;
@@ -1918,11 +1906,7 @@ namespace Funktionen
 
         public Object MaxValue(String Tabelle, String Spalte, String Bedingung)
         {
-
-            object o = DS.Tables[Tabelle].Compute("MAX(" + Spalte + ")", Bedingung);
-
-
-            return o;
+            return DS.Tables[Tabelle].Compute("MAX(" + Spalte + ")", Bedingung);
         }
 
         /// <summary>
@@ -1933,29 +1917,17 @@ namespace Funktionen
 
         public Object MinValue(String Tabelle, String Spalte, String Bedingung)
         {
-
-            object o = DS.Tables[Tabelle].Compute("MIN(" + Spalte + ")", Bedingung);
-
-
-            return o;
+            return DS.Tables[Tabelle].Compute("MIN(" + Spalte + ")", Bedingung);
         }
 
         public Object CountValue(String Tabelle, String Spalte, String Bedingung)
         {
-
-            object o = DS.Tables[Tabelle].Compute("COUNT(" + Spalte + ")", Bedingung);
-
-
-            return o;
+            return DS.Tables[Tabelle].Compute("COUNT(" + Spalte + ")", Bedingung);
         }
 
         public Object GroupByValue(String Tabelle, String Spalte, String Bedingung)
         {
-
-            object o = new DataView(DS.Tables[Tabelle], Bedingung, Spalte, DataViewRowState.CurrentRows).ToTable(true, Spalte);
-
-
-            return o;
+            return new DataView(DS.Tables[Tabelle], Bedingung, Spalte, DataViewRowState.CurrentRows).ToTable(true, Spalte);
         }
         #endregion
 
@@ -2050,8 +2022,7 @@ namespace Funktionen
 
         public Benutzer BenutzerÄndern(Benutzer ben)
         {
-            Benutzer benNeu = new Benutzer();
-            benNeu = ben;
+            Benutzer benNeu = ben;
 
             DataRow drBenutzer = this.DS.Tables[TableBenutzer].Rows.Find(benNeu.BenutzerID);
 
@@ -2249,8 +2220,6 @@ namespace Funktionen
             {
                 this.DS.Tables[TableBenutzer].Rows.Add(drUni);
                 Duplikat = false;
-                List<String> curChangeTabellen = new List<String>();
-                curChangeTabellen.Add(TableBenutzer);
                 DBUpdateNeu(TableBenutzer);
                 
 
@@ -2301,9 +2270,7 @@ namespace Funktionen
         {
             get
             {
-                DataRow[] dr = this.DS.Tables[TableBenutzer].Select();
-
-                return dr;
+                return this.DS.Tables[TableBenutzer].Select();
             }
         }
 
