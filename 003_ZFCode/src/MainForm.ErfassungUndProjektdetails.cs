@@ -322,7 +322,7 @@ namespace Zeiterfassung
 					Properties.Settings.Default.autologin = false;
 				}
 				Properties.Settings.Default.Save();
-			};
+			}
 
 			LeereBenutzer();
 			ShowBenutzer();

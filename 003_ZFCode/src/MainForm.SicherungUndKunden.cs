@@ -23,7 +23,7 @@ namespace Zeiterfassung
 		tmpName = System.IO.Path.GetTempPath()+"tmp.dbx";
 		try
 		{
-		if (System.IO.File.Exists(tmpName)){System.IO.File.Delete(tmpName);};
+		if (System.IO.File.Exists(tmpName)){System.IO.File.Delete(tmpName);}
 		System.IO.File.Move(Dbname,tmpName);
 
         if (System.IO.File.GetAttributes(tmpName) == System.IO.FileAttributes.ReadOnly)

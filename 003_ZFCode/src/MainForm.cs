@@ -316,7 +316,6 @@ namespace Zeiterfassung
             lblabelZeitDat.Text = "0";
             lblAktSummeDat.Text = "0,00";
             textBoxBemerkung.Text = string.Empty;
-            textBoxBemerkung.Text = string.Empty;
         }
 
         private void ShowErfassung()

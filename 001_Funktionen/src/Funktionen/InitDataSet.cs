@@ -1177,7 +1177,7 @@ namespace Funktionen
                    
                     if (Tabelle == "tblChange")
                     {
-                        LastPrimKey = DTChange.PrimaryKey[0].ToString(); ;
+                        LastPrimKey = DTChange.PrimaryKey[0].ToString();
                         od = ODChange;
                     }
 
@@ -1343,7 +1343,7 @@ namespace Funktionen
             {
                 try
                 {
-                    OleDbDataAdapter od = (OleDbDataAdapter)HTDataAdapter[Tabelle]; ;
+                    OleDbDataAdapter od = (OleDbDataAdapter)HTDataAdapter[Tabelle];
                     DS.Tables[Tabelle].Clear();
                     od.Fill(DS, Tabelle);
 
